@@ -1,0 +1,8 @@
+namespace Game{
+    /// <summary>
+    /// Empty holder for skill constants.
+    /// </summary>
+    public class k_skill
+    {        
+    }
+}

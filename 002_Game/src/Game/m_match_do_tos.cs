@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using Engine;
+
+namespace Game
+{
+	/// <summary>
+	/// 比赛请求
+	/// </summary>
+	public class m_match_do_tos : m_match_tos
+	{
+		public byte match_id;				// 比赛类型
+		public List<uint> map_ids;			// 关卡ID列表
+
+		/// <summary>
+		/// Method 2 request; same body as the state reply: one byte match_id, a short count, then
+		/// four-byte map ids.
+		/// </summary>
+		public m_match_do_tos()
+			: base()
+		{
+			map_ids = new List<uint>();
+
+		method = 2;
+
+		}
+
+		public override string getName()
+		{
+			return "m_match_do_tos";
+		}
+
+		public override void read(ByteArray _k_ss)
+		{
+			base.read (_k_ss);
+			match_id = _k_ss.ReadByte();
+			int len;
+			len = _k_ss.ReadShort ();
+			for (int i = 0; i < len; i++)
+			{
+				uint map_idsElement;
+				map_idsElement = (uint)_k_ss.ReadInt();
+				// Ids are appended, so a reused instance needs Reset before read.
+				map_ids.Add (map_idsElement);
+			}
+
+		}
+
+		public override void write(ByteArray _k_ss)
+		{
+			base.write (_k_ss);
+			_k_ss.WriteByte (match_id);
+			_k_ss.WriteShort (map_ids.Count);
+			for (int i1 = 0; i1 < map_ids.Count; i1++)
+			{
+				uint map_idsElement;
+				map_idsElement = map_ids[i1];
+				_k_ss.WriteInt ((int)map_idsElement);
+			}
+
+		}
+
+		public override void Reset()
+		{
+			base.Reset ();
+			match_id = 0;
+			map_ids.Clear ();
+
+		}
+
+	} // class m_match_do_tos
+
+} // namespace Game
