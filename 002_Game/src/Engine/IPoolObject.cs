@@ -1,0 +1,7 @@
+namespace Engine
+{
+    public interface IPoolObject
+    {
+        void Reset();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Engine
+{
+    public class ResourceManager
+    {
+        public delegate void DownLoadCallBack();
+    }
+}

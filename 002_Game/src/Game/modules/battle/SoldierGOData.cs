@@ -1,0 +1,6 @@
+namespace game.modules.battle
+{
+    public class SoldierGOData
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Engine;
+
+namespace Game
+{
+	public class p_device_info : m_base
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Engine;
+
+namespace Game
+{
+	public class p_fight_soldier : m_base
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using Engine;
+
+namespace Game
+{
+	public class p_role_arena : m_base
+	{
+	}
+}
