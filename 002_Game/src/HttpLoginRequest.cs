@@ -204,7 +204,7 @@ public class HttpLoginRequest : MonoBehaviour
 
     void TimeOutProcess()
     {
-        DefaultUI.ShowAlert("网络出现异常，无法连接服务器！", MyButton.ButtonType.oneButton, AuthRetryOrQuit, "重新连接", string.Empty, "连接中断", string.Empty, true, false);
+        DefaultUI.ShowAlert("网络出现异常，无法连接服务器！", MyButton.ButtonType.OK, AuthRetryOrQuit, "重新连接", string.Empty, "连接中断", string.Empty, true, false);
     }
 
 	void AuthRetryOrQuit(MyButton btn)
@@ -313,7 +313,7 @@ public class HttpLoginRequest : MonoBehaviour
         FNSdk.Instance.LogToLogCat("登录异常回调U3D" + info);
         Debug.Log("SDK登录异常回调U3D" + info);
 
-        DefaultUI.ShowAlert("无法连接网络，游戏即将退出", MyButton.ButtonType.oneButton, Quick, string.Empty, string.Empty, string.Empty, string.Empty, true, false);
+        DefaultUI.ShowAlert("无法连接网络，游戏即将退出", MyButton.ButtonType.OK, Quick, string.Empty, string.Empty, string.Empty, string.Empty, true, false);
 
     }
 

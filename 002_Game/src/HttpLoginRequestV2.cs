@@ -222,7 +222,7 @@ public class HttpLoginRequestV2 : MonoBehaviour
         FNSdk.Instance.LogToLogCat("登录异常回调U3D" + info);
         Debug.Log("SDK登录异常回调U3D" + info);
         // A login exception shows a one-button alert whose button closes the app.
-        DefaultUI.ShowAlert("无法连接网络，游戏即将退出", MyButton.ButtonType.ONE, Quick, "确定", string.Empty, "提示", string.Empty, true, false);
+        DefaultUI.ShowAlert("无法连接网络，游戏即将退出", MyButton.ButtonType.OK, Quick, "确定", string.Empty, "提示", string.Empty, true, false);
     }
 
     private void Quick(MyButton btn)

@@ -1,3 +1,7 @@
+/// <summary>
+/// A config row that gives the key its table is indexed by.
+/// </summary>
 public interface IConfig<K>
 {
+    K GetKey();
 }

@@ -189,7 +189,7 @@ public class UIFight : MonoBehaviour
 
     private void OnClickGiveUp(MyButton btn)
     {
-       DefaultUI.ShowAlert("你确定放弃比赛？", MyButton.ButtonType.OK_CANCEL, this.OnClickGiveUpAlert);
+       DefaultUI.ShowAlert("你确定放弃比赛？", MyButton.ButtonType.OKAndCancel, this.OnClickGiveUpAlert);
     }
 
     private void OnClickGiveUpAlert(MyButton btn)

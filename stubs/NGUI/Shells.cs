@@ -1,57 +1,102 @@
-// Stand-in for the NGUI widget library: type shells, filled in by the files beside this one.
-using System;
+// Stand-in for the NGUI widget library: sprite-frame animation and the types scripts only name.
 using UnityEngine;
 
-public class UIRect : MonoBehaviour { }
-public class UIWidget : UIRect { }
-public class UIBasicSprite : UIWidget { }
-public class UISprite : UIBasicSprite { }
-public class UI2DSprite : UIBasicSprite { }
-public class UITexture : UIBasicSprite { public virtual bool IsNotCaculate() { return false; } }
-public class UILabel : UIWidget { public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight } public enum Effect { None, Shadow, Outline, Outline8 } public enum Crispness { Never, OnDesktop, Always } }
-public class UIPanel : UIRect { }
-public class UIWidgetContainer : MonoBehaviour { }
-public class UIButtonColor : UIWidgetContainer { }
-public class UIButton : UIButtonColor { }
-public class UIButtonScale : MonoBehaviour { }
-public class UICamera : MonoBehaviour { }
-public class UIAnchor : MonoBehaviour { public enum Side { BottomLeft, Left, TopLeft, Top, TopRight, Right, BottomRight, Bottom, Center } }
-public class UIGrid : UIWidgetContainer { }
-public class UITable : UIWidgetContainer { }
-public class UIInput : MonoBehaviour { }
-public class UIScrollView : MonoBehaviour { }
+/// <summary>Shows frames one after another, framerate a second, on the UI2DSprite or SpriteRenderer beside it.</summary>
+public class UI2DSpriteAnimation : MonoBehaviour
+{
+    public int framerate = 20;
+    public bool loop = true;
+    public Sprite[] frames;
+    /// <summary>The animation's name, the key of its pool.</summary>
+    public string animName;
+
+    int m_index;
+    float m_time;
+    bool m_playing;
+
+    void Start()
+    {
+        Play();
+    }
+
+    public void Play()
+    {
+        m_playing = true;
+    }
+
+    /// <summary>Back to the first frame, playing.</summary>
+    public void Reset()
+    {
+        m_index = 0;
+        m_time = 0f;
+        m_playing = true;
+        ShowFrame();
+    }
+
+    void Update()
+    {
+        if (!m_playing || frames == null || frames.Length < 2 || framerate <= 0)
+        {
+            return;
+        }
+        m_time += Time.deltaTime;
+        float step = 1f / framerate;
+        while (m_playing && m_time >= step)
+        {
+            m_time -= step;
+            if (m_index + 1 < frames.Length || loop)
+            {
+                m_index = (m_index + 1) % frames.Length;
+                ShowFrame();
+            }
+            else
+            {
+                m_playing = false;
+            }
+        }
+    }
+
+    void ShowFrame()
+    {
+        if (frames == null || frames.Length == 0)
+        {
+            return;
+        }
+        UI2DSprite ui = GetComponent<UI2DSprite>();
+        SpriteRenderer sr = GetComponent<SpriteRenderer>();
+        if (ui != null)
+        {
+            ui.sprite2D = frames[m_index];
+        }
+        else if (sr != null)
+        {
+            sr.sprite = frames[m_index];
+        }
+    }
+}
+
+public class UIAnchor : MonoBehaviour
+{
+    public enum Side { BottomLeft, Left, TopLeft, Top, TopRight, Right, BottomRight, Bottom, Center }
+}
+
+public class UIScrollView : MonoBehaviour
+{
+    public delegate void OnDragStarted();
+    public delegate void OnDragFinished();
+}
+
+public class UIProgressBar : UIWidgetContainer
+{
+    public delegate void OnDragFinished();
+}
+
+public class UIPopupList : UIWidgetContainer
+{
+    public delegate void LegacyEvent(string val);
+}
+
 public class UIDragScrollView : MonoBehaviour { }
-public class UIProgressBar : UIWidgetContainer { }
 public class UISlider : UIProgressBar { }
 public class UIScrollBar : UISlider { }
-public class UIPopupList : UIWidgetContainer { }
-public class UICenterOnChild : MonoBehaviour { }
-public class UIDragDropItem : MonoBehaviour
-{
-    protected virtual void OnPress(bool isPressed) { }
-    protected virtual void OnDragStart() { }
-    protected virtual void OnDragDropStart() { }
-    protected virtual void OnDragDropMove(Vector3 delta) { }
-    protected virtual void OnDragDropRelease(GameObject surface) { }
-    protected virtual void OnDragDropHoverChange(GameObject go) { }
-    protected virtual void OnCloneStarDrag() { }
-    protected virtual void OnCloneEndDrag() { }
-    protected virtual void InitCloneItem(GameObject clone) { }
-}
 public class UISpriteAnimation : MonoBehaviour { }
-public class UI2DSpriteAnimation : MonoBehaviour { }
-public class UIEventListener : MonoBehaviour { }
-public class UIAtlas : MonoBehaviour { }
-public class UIFont : MonoBehaviour { }
-public abstract class UITweener : MonoBehaviour { }
-public class TweenPosition : UITweener { }
-public class TweenScale : UITweener { }
-public class TweenAlpha : UITweener { }
-public class TweenColor : UITweener { }
-public class TweenRotation : UITweener { }
-public class TweenFillAmount : UITweener { }
-public class EventDelegate { public delegate void Callback(); }
-public static class NGUITools { }
-public static class NGUIText { }
-public static class NGUIMath { }
-public static class Localization { }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using game.modules.battle.scene;
 using game.modules.battle.building;
+using Engine;
 
 namespace game.modules.battle.AI
 {

@@ -29,7 +29,7 @@ namespace game.modules.battle.bullet
 
       // The shot starts 0.38 units above the building's origin.
       m_BulletBody.setPos (srcBB.transform.position.x, srcBB.transform.position.y + 0.38f);
-      m_BulletBody.setAngle ((UnityEngine.Vector2.right).Angle (dstSoldier.transform.position - srcBB.transform.position));
+      m_BulletBody.setAngle (Vector2Ext.Angle (UnityEngine.Vector2.right, dstSoldier.transform.position - srcBB.transform.position));
       m_BulletBody.Play (true);
       m_Speed = BATTLE_CONST.BULLET_FLY_SPEED;
     }
@@ -91,7 +91,7 @@ namespace game.modules.battle.bullet
 
       } else {
         //watch out: the target is moving!!!
-        m_BulletBody.setAngle ((UnityEngine.Vector2.right).Angle (m_dstSoldier.transform.position - m_srcBB.transform.position));
+        m_BulletBody.setAngle (Vector2Ext.Angle (UnityEngine.Vector2.right, m_dstSoldier.transform.position - m_srcBB.transform.position));
 
         // The bullet slows by BULLET_FLY_SPEED_DELTA per second until it falls to
         // BULLET_STABLE_SPEED.

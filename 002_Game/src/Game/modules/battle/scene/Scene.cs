@@ -56,7 +56,7 @@ namespace game.modules.battle.scene
         void OnPerActorLoginAssetLoaded(Resource res, int listCount, int index)
         {
            
-            DefaultUI.ShowLoading(string.Empty,"加载场景...", (float)index / (float)(listCount+index),showProgressText:true,showMask:false);
+            DefaultUI.ShowLoading(string.Empty,"加载场景...", (float)index / (float)(listCount+index),showProgress:true,showCompany:false);
         }
 
         /// <summary>

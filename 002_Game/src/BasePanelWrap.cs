@@ -1,0 +1,8 @@
+public class BasePanelWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.BeginClass(typeof(BasePanel), typeof(UnityEngine.MonoBehaviour));
+		L.EndClass();
+	}
+}

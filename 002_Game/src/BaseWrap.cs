@@ -1,0 +1,8 @@
+public class BaseWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.BeginClass(typeof(Base), typeof(UnityEngine.MonoBehaviour));
+		L.EndClass();
+	}
+}

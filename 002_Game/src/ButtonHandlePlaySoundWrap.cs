@@ -1,0 +1,8 @@
+public class ButtonHandlePlaySoundWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.BeginClass(typeof(ButtonHandlePlaySound), typeof(UnityEngine.MonoBehaviour));
+		L.EndClass();
+	}
+}

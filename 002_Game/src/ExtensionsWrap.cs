@@ -1,0 +1,8 @@
+public class ExtensionsWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.BeginClass(typeof(Extensions), null);
+		L.EndClass();
+	}
+}

@@ -1,0 +1,8 @@
+public class System_Collections_Generic_List_EventDelegateWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.BeginClass(typeof(System.Collections.Generic.List<EventDelegate>), typeof(System.Object), "List_EventDelegate");
+		L.EndClass();
+	}
+}

@@ -1,0 +1,8 @@
+public class UnityEngine_SystemInfoWrap
+{
+	public static void Register(LuaInterface.LuaState L)
+	{
+		L.BeginClass(typeof(UnityEngine.SystemInfo), null);
+		L.EndClass();
+	}
+}
