@@ -25,7 +25,7 @@ namespace UnityEngine
         /// <summary>Game seconds each frame advances Time.time by (default 1/30 s).</summary>
         public static float FrameTime { get; set; } = 1f / 30f;
 
-        /// <summary>When set, Run sleeps so that frames keep pace with the wall clock.</summary>
+        /// <summary>When set, Run sleeps so that frames (and so Time.realtimeSinceStartup) keep pace with the wall clock.</summary>
         public static bool RealTime { get; set; }
 
         /// <summary>Runs frames until Application.Quit or maxFrames frames (no limit when maxFrames &lt;= 0); returns the frames run.</summary>
@@ -309,27 +309,27 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>The loop's clock: time and deltaTime follow timeScale, realtimeSinceStartup counts whole frames unscaled.</summary>
     public static class Time
     {
-        private static readonly Stopwatch s_clock = Stopwatch.StartNew();
-
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
-        public static float realtimeSinceStartup { get { return (float)s_clock.Elapsed.TotalSeconds; } }
+        public static float realtimeSinceStartup { get; private set; }
 
         internal static void Advance(float step)
         {
             frameCount++;
+            realtimeSinceStartup += step;
             deltaTime = step * timeScale;
             time += deltaTime;
         }
 
         internal static void Reset()
         {
-            time = deltaTime = 0;
+            time = deltaTime = realtimeSinceStartup = 0;
             frameCount = 0;
             timeScale = 1f;
         }
