@@ -415,13 +415,13 @@ public class RichTextField : UnityEngine.MonoBehaviour {
         int numSpaceInOrigianl = 0;
         for(int i = 0;i < newLineInColoredIndex.Count; i++)
         {
-            if(text[i - numSpaceInOrigianl] == '\n')
+            if(text[newLineInColoredIndex[i] - numSpaceInOrigianl] == '\n')
             {
-                newLineIndex.Add(i - numSpaceInOrigianl + 1);
+                newLineIndex.Add(newLineInColoredIndex[i] - numSpaceInOrigianl + 1);
             }
             else
             {
-                newLineIndex.Add(i - numSpaceInOrigianl);
+                newLineIndex.Add(newLineInColoredIndex[i] - numSpaceInOrigianl);
                 ++numSpaceInOrigianl;
             }
             

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Engine;
 using Engine.Utility;
 using UnityEngine;
@@ -16,9 +17,27 @@ public class GuideController : BaseController<GuideController>, ITick
 
     private GuideCfgData m_latestDelayExecCfg;
     float m_delayTime;
+    private List<UIGuideItem> m_items = new List<UIGuideItem>();
+    private uint m_step;
     public GuideController()
     {
         m_Mgr = new GuideMgr();
+        // UIGuideItem's hooks: each registered item shows on its steps, with the step's intro.
+        UIGuideItem.Add = item => { m_items.Add(item); item.CheckStep(m_step); };
+        UIGuideItem.AddShowing = UIGuideItem.RemoveShowing = UIGuideItem.AddWaiting = item => { };
+        UIGuideItem.GetConfig = (id, item) => item.SetInfo(m_Mgr.getCfgData(id).intro, null);
+        UIGuideItem.Click = item => processGuideEvent(GuideMgr.GUIDE_COMMON_CLICK);
+    }
+
+    // Tells the registered items which step now runs; 0 when none does.
+    void SetStep(uint id)
+    {
+        m_step = id;
+        m_items.RemoveAll(item => item == null);
+        foreach (UIGuideItem item in m_items)
+        {
+            item.CheckStep(id);
+        }
     }
 
     protected override void InitListeners()
@@ -51,6 +70,7 @@ public class GuideController : BaseController<GuideController>, ITick
         if (activeGuide.end_event == subtype)
         {
             m_battleGuidePanel.Stop();
+            SetStep(0);
             m_Mgr.setGuideStat(activeGuide.id, GuideStat.GUIDE_STAT_DEAD);
             if (activeGuide.next_id > 0 )
             {
@@ -68,6 +88,7 @@ public class GuideController : BaseController<GuideController>, ITick
                     m_Mgr.setGuideStat(activeGuide.next_id, GuideStat.GUIDE_STAT_START);
                     m_battleGuidePanel.setCfgData(nextData);
                     m_battleGuidePanel.Start();
+                    SetStep(nextData.id);
                 }
             }
         }
@@ -76,6 +97,7 @@ public class GuideController : BaseController<GuideController>, ITick
             m_Mgr.setGuideStat(activeGuide.id, GuideStat.GUIDE_STAT_START);
             m_battleGuidePanel.setCfgData(activeGuide);
             m_battleGuidePanel.Start();
+            SetStep(activeGuide.id);
         }
 
     }
@@ -120,6 +142,7 @@ public class GuideController : BaseController<GuideController>, ITick
             m_Mgr.setGuideStat(m_latestDelayExecCfg.id, GuideStat.GUIDE_STAT_START);
             m_battleGuidePanel.setCfgData(m_latestDelayExecCfg);
             m_battleGuidePanel.Start();
+            SetStep(m_latestDelayExecCfg.id);
             TickManager.Instance.RemoveTick(this);
         }
     }

@@ -123,6 +123,7 @@ public class SoundAudio : MonoBehaviour
     {
         soundSource.Stop();
         soundSource.clip = null;
+        m_isPlaying = false;
         m_isStop = true;
         m_isStart = false;
         m_isPause = false;

@@ -65,6 +65,12 @@ public class XMLReader
         {
             // A read failure partway through keeps the records already added.
             byte[] buffer = DataManager.Instance.GetBytes(fileName, true);
+            // A table shipped as XML text is read as XML rows.
+            string xml = System.Text.Encoding.UTF8.GetString(buffer).TrimStart('\uFEFF');
+            if (xml.Length > 1 && xml[0] == '<' && (xml[1] == '?' || char.IsLetter(xml[1])))
+            {
+                return ReadTexts<K, T>(xml, errorTip);
+            }
             ByteArray mem = new ByteArray(buffer.Length);
             mem.InitBytesArray(buffer, buffer.Length);
             UInt16 count = mem.ReadUShort();

@@ -52,10 +52,9 @@ namespace UnityEngine
                 case "initSupportFuncCallBackUnity": Send("FnSdkInitSupprotFunction", SupportedFunctions); return null;
                 case "IsInitFNSuccess": return true;
                 case "SupportSwitchUser": return true;
-                case "SurportFunc": return SupportedFunctions.Contains((string)args[0] + "\x01true");
+                case "SurportFunc": return ("\x01" + SupportedFunctions).Contains("\x01" + (string)args[0] + "\x01true");
                 case "FNSDKLogin": Send("LoginComplete", LoginPayload()); return null;
                 case "FNSDKSwitchUser": Send("SwitchUserComplete", LoginPayload()); return null;
-                case "FNSDKLogout": Send("LoginOutSuccess", string.Empty); return null;
                 case "GetNetType": return "wifi";
                 case "GetRawPlatformId": case "GetChannelId": return "1";
                 case "GetDeviceId": return SystemInfo.deviceUniqueIdentifier;

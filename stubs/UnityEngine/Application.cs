@@ -57,13 +57,18 @@ namespace UnityEngine
         /// <summary>Ends EngineLoop.Run after the current frame; OnApplicationQuit goes to every component.</summary>
         public static void Quit() { isQuitting = true; }
 
-        /// <summary>No scenes are written: loading a level destroys every root object not kept by DontDestroyOnLoad.</summary>
+        /// <summary>
+        /// Destroys every root object not kept by DontDestroyOnLoad, then puts the level's objects in the scene: the
+        /// prefab-format file dataPath/Scenes/&lt;name&gt;.json when there is one (no engine scene files are written).
+        /// </summary>
         public static void LoadLevel(string name)
         {
             foreach (GameObject go in EngineLoop.SceneObjects().ToArray())
             {
                 if (!go.m_destroyed && go.transform.m_parent == null && !go.m_keepOnLoad) Object.Destroy(go);
             }
+            string level = AssetFiles.Find(Path.Combine(dataPath, "Scenes"), name, false);
+            if (level != null) EngineLoop.EnterScene(Prefab.Read(level));
         }
 
         internal static void Reset()

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): audio, animation and particle components as plain objects; nothing is heard or shown.
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace UnityEngine
 {
@@ -19,6 +20,13 @@ namespace UnityEngine
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool _3D, bool stream)
         {
             return new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency, m_data = new float[lengthSamples * channels] };
+        }
+
+        /// <summary>A placeholder clip from a text asset holding its length in seconds (e.g. "2.5"); 0 s when it holds none.</summary>
+        internal static AudioClip FromText(string name, string seconds)
+        {
+            float.TryParse(seconds, NumberStyles.Float, CultureInfo.InvariantCulture, out float length);
+            return Create(name, (int)(length * 1000), 1, 1000, false, false);
         }
 
         /// <summary>Copies the interleaved samples in from offsetSamples on; false when they do not fit.</summary>

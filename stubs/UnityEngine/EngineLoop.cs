@@ -57,11 +57,14 @@ namespace UnityEngine
                     Send(c, "Start");
                 }
             }
+            float frameDelta = Time.deltaTime;
             while (Time.fixedDeltaTime > 0 && s_fixedTime + Time.fixedDeltaTime <= Time.time)
             {
                 s_fixedTime += Time.fixedDeltaTime;
+                Time.deltaTime = Time.fixedDeltaTime; // as in Unity, FixedUpdate sees the fixed step
                 SendAll(comps, "FixedUpdate");
             }
+            Time.deltaTime = frameDelta;
             SendAll(comps, "Update");
             RunCoroutines(false);
             SendAll(comps, "LateUpdate");
@@ -84,9 +87,14 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Forgets every object, coroutine and loaded asset and sets time back to zero.</summary>
+        /// <summary>Tears the scene down as a closing player does (OnDestroy to every component), then forgets every
+        /// object, coroutine and loaded asset and sets time back to zero.</summary>
         public static void Reset()
         {
+            foreach (Component c in s_components.ToArray())
+            {
+                if (!c.m_destroyed) Send(c, "OnDestroy");
+            }
             foreach (GameObject go in s_objects)
             {
                 go.m_destroyed = true;
@@ -313,7 +321,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; private set; }
-        public static float deltaTime { get; private set; }
+        public static float deltaTime { get; internal set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }

@@ -73,11 +73,24 @@ namespace UnityEngine
         {
             if (!s_types.TryGetValue(name, out Type type))
             {
-                type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(Types)
-                    .FirstOrDefault(t => (t.FullName == name || t.Name == name) && typeof(Component).IsAssignableFrom(t));
+                type = Search(name);
+                if (type == null)
+                {
+                    // An assembly is loaded on first use: load those the loaded ones reference, so a type not used yet is found.
+                    foreach (AssemblyName r in AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetReferencedAssemblies()).ToArray())
+                    {
+                        try { Assembly.Load(r); } catch (IOException) { }
+                    }
+                    type = Search(name);
+                }
                 if (type != null) s_types[name] = type;
             }
             return type;
+        }
+
+        private static Type Search(string name)
+        {
+            return AppDomain.CurrentDomain.GetAssemblies().SelectMany(Types).FirstOrDefault(t => (t.FullName == name || t.Name == name) && typeof(Component).IsAssignableFrom(t));
         }
 
         private static IEnumerable<Type> Types(Assembly a)

@@ -23,7 +23,7 @@ namespace UnityEngine
         public static void UnloadUnusedAssets() { s_cache.Clear(); }
     }
 
-    /// <summary>Reads asset files: `.json` = prefab template (a GameObject outside the scene), images = Texture2D, others = TextAsset.</summary>
+    /// <summary>Reads asset files: `.json` = prefab template (a GameObject outside the scene), `.audio` = AudioClip, images = Texture2D, `.shader` = Shader, others = TextAsset.</summary>
     internal static class AssetFiles
     {
         private static readonly string[] s_extensions = { ".json", ".txt", ".bytes", ".xml", ".csv", ".png", ".jpg" };
@@ -53,16 +53,34 @@ namespace UnityEngine
             string key = (prefab ? "prefab:" : "text:") + file;
             if (!cache.TryGetValue(key, out Object asset) || !asset)
             {
-                asset = prefab ? Prefab.Read(file) : (Object)Image(file) ?? new TextAsset(File.ReadAllBytes(file));
-                asset.name = Path.GetFileNameWithoutExtension(file);
+                asset = prefab ? Prefab.Read(file) : (Object)Audio(file) ?? (Object)Image(file) ?? (Object)ShaderSource(file) ?? new TextAsset(File.ReadAllBytes(file));
+                if (!(asset is Shader)) asset.name = Path.GetFileNameWithoutExtension(file);
                 cache[key] = asset;
             }
             if (asset is GameObject go && typeof(Component).IsAssignableFrom(type)) return go.GetComponent(type);
             return type.IsInstanceOfType(asset) ? asset : null;
         }
 
+        /// <summary>A `.audio` file is a placeholder sound: its text is the clip's length in seconds.</summary>
+        private static AudioClip Audio(string file)
+        {
+            return file.EndsWith(".audio", StringComparison.OrdinalIgnoreCase) ? AudioClip.FromText(null, File.ReadAllText(file)) : null;
+        }
+
+        /// <summary>A `.shader` source file is the shader it declares (`Shader "Name" {...}`), under that name.</summary>
+        private static Shader ShaderSource(string file)
+        {
+            return file.EndsWith(".shader", StringComparison.OrdinalIgnoreCase) ? new Shader { name = File.ReadAllText(file).Split('"')[1] } : null;
+        }
+
+        /// <summary>A PNG or JPEG, or a `.texture` file: a blank placeholder image whose text is its width and height.</summary>
         private static Texture2D Image(string file)
         {
+            if (file.EndsWith(".texture", StringComparison.OrdinalIgnoreCase))
+            {
+                string[] size = File.ReadAllText(file).Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+                return new Texture2D(int.Parse(size[0]), int.Parse(size[1]));
+            }
             if (!file.EndsWith(".png", StringComparison.OrdinalIgnoreCase) && !file.EndsWith(".jpg", StringComparison.OrdinalIgnoreCase)) return null;
             Texture2D texture = new Texture2D(2, 2);
             texture.LoadImage(File.ReadAllBytes(file));

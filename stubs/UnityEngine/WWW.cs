@@ -65,7 +65,7 @@ namespace UnityEngine
 
         public AudioClip GetAudioClipCompressed(bool threeD, AudioType audioType)
         {
-            return AudioClip.Create(Path.GetFileNameWithoutExtension(url), 0, 1, 44100, threeD, false);
+            return AudioClip.FromText(Path.GetFileNameWithoutExtension(url), text);
         }
 
         public void Dispose() { m_cancel.Cancel(); }

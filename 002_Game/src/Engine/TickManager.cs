@@ -13,7 +13,7 @@ namespace Engine
 
         public void AddTick(ITick tick)
         {
-            if (!GlobalTimer.Exists)
+            if (!GlobalTimer.Instance)
             {
                 new GameObject("GlobalTimer").AddComponent<GlobalTimer>();
             }

@@ -31,6 +31,7 @@ namespace Game
                 return;
             }
             initModuleControllers = true;
+            game.modules.battle.BattleController.Create();
 
         }
     }

@@ -56,26 +56,30 @@ namespace game.modules.battle
         {
             base.InitListeners();
 
-            // Every message registered here goes to onMsgCommonHandler, which has an empty body,
-            // so the specific handlers below run only if they are registered elsewhere.
-            AddSocketListener("m_match_state_toc", onMsgCommonHandler);
-            AddSocketListener("m_fight_move_toc", onMsgCommonHandler);
-            AddSocketListener("m_fight_building_sync_toc", onMsgCommonHandler);
-            AddSocketListener("m_fight_building_lvup_toc", onMsgCommonHandler);
-            AddSocketListener("m_fight_building_convert_toc", onMsgCommonHandler);
-            AddSocketListener("m_fight_stob_toc", onMsgCommonHandler);
-            AddSocketListener("m_fight_result_toc", onMsgCommonHandler);
-            AddSocketListener("m_fight_quit_toc", onMsgCommonHandler);
-            AddSocketListener("m_fight_instate_toc", onMsgCommonHandler);
-            AddSocketListener("m_fight_in_toc", onMsgCommonHandler);
-            AddSocketListener("m_fight_soldier_sync_toc", onMsgCommonHandler);
+            // Each fight message goes to its handler, and the player's battle actions arrive as
+            // dispatcher events.
+            AddSocketListener("m_match_state_toc", onMsgMatchStat);
+            AddSocketListener("m_fight_info_toc", onMsgFightInfo);
+            AddSocketListener("m_fight_move_toc", onMsgOtherSendArmy);
+            AddSocketListener("m_fight_building_sync_toc", onMsgSyncBuildInfo);
+            AddSocketListener("m_fight_building_lvup_toc", onMsgLevUpBegin);
+            AddSocketListener("m_fight_building_convert_toc", onMsgConvertBegin);
+            AddSocketListener("m_fight_stob_toc", onMsgAttackError);
+            AddSocketListener("m_fight_result_toc", onMsgFightResult);
+            AddSocketListener("m_fight_quit_toc", onMsgAbortFight);
+            AddSocketListener("m_fight_instate_toc", onMsgRoleConnectStat);
+            AddSocketListener("m_fight_in_toc", onMsgAckFightIn);
+            AddSocketListener("m_fight_soldier_sync_toc", onMsgSyncArmy);
+            GameDispatcher.AddEventListener("WAR_GIVEUP", onOprationAbort);
+            GameDispatcher.AddEventListener<List<Transform>, Transform>("evt_send_hlp_armys", OnOpSendArmy);
+            GameDispatcher.AddEventListener<List<Transform>, Transform>("evt_send_atk_armys", OnOpSendArmy);
+            GameDispatcher.AddEventListener("CLOSE_RESULT", onOprationCloseResult);
         }
 
         public override void Dispose()
         {
             base.Dispose();
 
-            // The event listeners removed here are not added anywhere in this class.
             GameDispatcher.RemoveEventListener("WAR_GIVEUP", onOprationAbort);
             GameDispatcher.RemoveEventListener(string.Empty, LoadScene);
             GameDispatcher.RemoveEventListener("WAR_REQUEST_MATCH", OnOpMatch);
@@ -83,8 +87,6 @@ namespace game.modules.battle
             GameDispatcher.RemoveEventListener<List<Transform>, Transform>("evt_send_atk_armys", OnOpSendArmy);
             GameDispatcher.RemoveEventListener("CLOSE_RESULT", onOprationCloseResult);
 
-            // These removals name the specific handlers, while InitListeners registered
-            // onMsgCommonHandler for the same message names.
             RemoveSocketListener("m_match_state_toc", onMsgMatchStat);
             RemoveSocketListener("m_match_do_toc", onMsgMatchResult);
             RemoveSocketListener("m_fight_info_toc", onMsgFightInfo);

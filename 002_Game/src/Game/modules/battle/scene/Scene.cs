@@ -29,9 +29,17 @@ namespace game.modules.battle.scene
             }
         }
 
+        /// <summary>
+        /// The level holds this component: on start it loads the fight's assets, and OnAssetsLoaded
+        /// builds the field.
+        /// </summary>
         void Start()
         {
             m_uniqueInstance = this;
+            sceneAssets = new List<string>();
+            prepareAssetsList();
+            prepareNewSceneAssetsList();
+            _loadTask = ResourceManager.Instance.DownLoadBundlesExt(sceneAssets.ToArray(), OnAssetsLoaded, OnPerActorLoginAssetLoaded, null, null, null, 100);
         }
 
         /// <summary>
@@ -239,9 +247,25 @@ namespace game.modules.battle.scene
 
         }
 
+        /// <summary>
+        /// The units that InitBuildings and the first marches instantiate at once: each server
+        /// building's skin, each camp's soldier, the drag arrow, the upgrade arrow and the tower
+        /// range. Skins for later levels and types load when they are needed.
+        /// </summary>
         void prepareAssetsList()
         {
-       
+            Game.m_fight_info_toc fightinfo = BattleManager.Instance.latestFightInfo;
+            foreach (Game.p_fight_building b in fightinfo.buildings)
+            {
+                sceneAssets.Add(BuildingUtil.getBuildAssetsBundlePath(b.type, b.camp, b.lv));
+            }
+            foreach (Game.p_fight_role role in fightinfo.roles)
+            {
+                sceneAssets.Add(game.modules.battle.fightunit.UnitConst.getSoldierBundlePath(role.camp, 1));
+            }
+            sceneAssets.Add(URLConst.RIGHT_ARROW);
+            sceneAssets.Add(URLConst.UPG_ARROW);
+            sceneAssets.Add(URLConst.TOWER_RANGE_CIRCLE);
         }
 
         void initBg()

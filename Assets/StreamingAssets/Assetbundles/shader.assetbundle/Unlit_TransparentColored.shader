@@ -1,0 +1,1 @@
+Shader "Unlit/Transparent Colored" { SubShader { Pass { } } }
