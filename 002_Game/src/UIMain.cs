@@ -228,12 +228,12 @@ public class UIMain : MonoBehaviour
 
     private void OnGoldChange()
     {
-        l_diamond_num.text = Singleton<Global>.Instance.coin.copper.ToString();
+        l_diamond_num.text = Singleton<Global>.Instance.coin.gold.ToString();
     }
 
     private void OnDiamondChange()
     {
-        l_gold_num.text = Singleton<Global>.Instance.coin.gold.ToString();
+        l_gold_num.text = Singleton<Global>.Instance.coin.copper.ToString();
     }
 
     #endregion

@@ -58,8 +58,8 @@ namespace UnityEngine
         public static void Quit() { isQuitting = true; }
 
         /// <summary>
-        /// Destroys every root object not kept by DontDestroyOnLoad, then puts the level's objects in the scene: the
-        /// prefab-format file dataPath/Scenes/&lt;name&gt;.json when there is one (no engine scene files are written).
+        /// Destroys every root object not kept by DontDestroyOnLoad. Engine scenes are not written, so the level brings
+        /// no objects of its own.
         /// </summary>
         public static void LoadLevel(string name)
         {
@@ -67,8 +67,6 @@ namespace UnityEngine
             {
                 if (!go.m_destroyed && go.transform.m_parent == null && !go.m_keepOnLoad) Object.Destroy(go);
             }
-            string level = AssetFiles.Find(Path.Combine(dataPath, "Scenes"), name, false);
-            if (level != null) EngineLoop.EnterScene(Prefab.Read(level));
         }
 
         internal static void Reset()

@@ -45,10 +45,10 @@ public class BattleTests : System.IDisposable
         Global.Instance.arena = new p_role_arena { cup = 120 };
         BattleController.Create();
         BattleManager.Instance.Reset();
-        BaseBuilding.s_isMenuShow = false;
         if (info != null)
         {
             Server(info);
+            Level1.Load();
             EngineLoop.Run(5);
         }
     }
@@ -68,10 +68,11 @@ public class BattleTests : System.IDisposable
 
     private static BaseBuilding B(byte id) { return Scene.Instance.getBuildById(id); }
 
-    private static void Sync(byte opsrc, byte id, byte camp, byte lv, ushort soldier)
+    private static void Sync(byte opsrc, byte id, byte camp, byte lv, ushort soldier, BUILDING_TYPE? type = null)
     {
         var msg = new m_fight_building_sync_toc { opsrc = opsrc };
-        msg.building = new p_fight_building_base { id = id, type = (byte)B(id).m_BaseData.m_type, camp = camp, lv = lv, soldier = soldier };
+        byte t = (byte)(type ?? B(id).m_BaseData.m_type);
+        msg.building = new p_fight_building_base { id = id, type = t, camp = camp, lv = lv, soldier = soldier };
         Server(msg);
     }
 
@@ -229,7 +230,7 @@ public class BattleTests : System.IDisposable
     }
 
     [Fact]
-    public void UpgradeNeedsTroopsAndANextLevelAndWaitsForTheServer()
+    public void UpgradeNeedsTroopsAndANextLevelAndUpgradeOrConvertWaitsForTheServer()
     {
         Begin(FightInfo());
         BaseBuildingData camp = B(1).m_BaseData;
@@ -261,6 +262,16 @@ public class BattleTests : System.IDisposable
         Sync(2, 3, 0, 4, 50);
         Assert.False(B(3).m_BaseData.isCanUpgrade());
         Assert.False(B(3).m_BaseData.getMenuData()[1].textVisible);
+
+        // The menu's tower slot converts the last clicked building once the server says so.
+        Sync(1, 1, 0, 2, 35);
+        GameDispatcher.Dispatch("WAR_CHANGE_BUILDING", BUILDING_TYPE.TOWER);
+        Sync(7, 1, 0, 2, 5);
+        Sync(8, 1, 0, 2, 5, BUILDING_TYPE.TOWER);
+        EngineLoop.Run(3);
+        Assert.Equal(BUILDING_TYPE.TOWER, camp.m_type);
+        Assert.Equal(1, camp.m_lev);
+        Assert.NotNull(B(1).transform.Find("53010(Clone)"));
     }
 
     [Fact]
@@ -288,6 +299,7 @@ public class BattleTests : System.IDisposable
         Object.DontDestroyOnLoad(view);
         view.AddComponent<UIFight>();
         Server(FightInfo());
+        Level1.Load();
         EngineLoop.Run(5);
         Sync(1, 1, 0, 1, 32);
         Assert.Equal("32", view.transform.Find("l_num1").GetComponent<UILabel>().text);

@@ -38,6 +38,9 @@ namespace Game
             GameDispatcher.AddEventListener("SWITCH_USER_SUCCESS", SwitchUserSuccess);
             GameDispatcher.AddEventListener<Rect>("IGNORE_EVENT", IgnoreEvent);
             GameDispatcher.AddEventListener("NOT_IGNORE_EVENT", NotIngoreEvent);
+            AddSocketListener("m_system_login_toc", OnLogin);
+            AddSocketListener("m_role_info_toc", OnRoleInfo);
+            AddSocketListener("m_role_coin_toc", OnRoleCoin);
 		}
 
 		public override void Dispose()
@@ -56,6 +59,9 @@ namespace Game
             GameDispatcher.RemoveEventListener("SWITCH_USER_SUCCESS", SwitchUserSuccess);
             GameDispatcher.RemoveEventListener<Rect>("IGNORE_EVENT", IgnoreEvent);
             GameDispatcher.RemoveEventListener("NOT_IGNORE_EVENT", NotIngoreEvent);
+            RemoveSocketListener("m_system_login_toc", OnLogin);
+            RemoveSocketListener("m_role_info_toc", OnRoleInfo);
+            RemoveSocketListener("m_role_coin_toc", OnRoleCoin);
         }
 
         /// <summary>
@@ -281,6 +287,61 @@ namespace Game
         private void SwitchUserSuccess()
         {
             ShowMain();
+        }
+
+        /// <summary>
+        /// Once the game login succeeds the role is asked for; its reply opens the main view.
+        /// </summary>
+        private void OnLogin(m_hdr hdr)
+        {
+            if (((m_system_login_toc)hdr).errno == 0)
+            {
+                SendSocketMessage(new m_role_info_tos());
+            }
+        }
+
+        /// <summary>
+        /// Global takes the reply's role, coin and arena; the first reply loads the main bundle and
+        /// shows the view, which reads them.
+        /// </summary>
+        private void OnRoleInfo(m_hdr hdr)
+        {
+            m_role_info_toc toc = (m_role_info_toc)hdr;
+            if (Errors.ErrorTips(toc.errno, toc.strerrno))
+            {
+                return;
+            }
+            Global.Instance.role = toc.role;
+            Global.Instance.coin = toc.coin;
+            Global.Instance.arena = toc.arena;
+            if (mainUI == null)
+            {
+                ResourceManager.Instance.DownLoadBundle(URLConst.UI_MAIN, (str) =>
+                {
+                    InitMainAsset();
+                    ShowMainView();
+                }, 100);
+            }
+        }
+
+        /// <summary>
+        /// type 1 is gold (元宝), any other copper (铜钱); cnt is the new total.
+        /// </summary>
+        private void OnRoleCoin(m_hdr hdr)
+        {
+            m_role_coin_toc toc = (m_role_coin_toc)hdr;
+            if (Errors.ErrorTips(toc.errno, toc.strerrno))
+            {
+                return;
+            }
+            if (toc.type == 1)
+            {
+                Global.Instance.SetGold(toc.cnt);
+            }
+            else
+            {
+                Global.Instance.SetCopper(toc.cnt);
+            }
         }
         #endregion
     }
