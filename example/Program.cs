@@ -5,7 +5,10 @@ using UnityEngine;
 
 public static class Program
 {
-    /// <summary>Arg: frames to run (30 a second, default 900; 0 = until the game quits).</summary>
+    /// <summary>
+    /// Args: frames to run (30 a second, default 900; 0 = until the game quits), then optionally the account a player
+    /// types into the debug login and the name of the server they pick.
+    /// </summary>
     public static int Main(string[] args)
     {
         int frames = args.Length > 0 ? int.Parse(args[0]) : 900;
@@ -16,6 +19,12 @@ public static class Program
         EngineLoop.RealTime = true;
         new GameObject("Screen").AddComponent<ScreenPrinter>();
         new GameObject("GameDriver").AddComponent<GameDriver>();
+        if (args.Length > 2)
+        {
+            Player player = new GameObject("Player").AddComponent<Player>();
+            player.account = args[1];
+            player.server = args[2];
+        }
         int ran = EngineLoop.Run(frames);
         Debug.Log("frames run: " + ran);
         return 0;
@@ -29,7 +38,7 @@ public class ScreenPrinter : MonoBehaviour
 
     private void LateUpdate()
     {
-        string shown = Texts("UILoading(Clone)") + Texts("MessageBox(Clone)");
+        string shown = Texts("UILoading(Clone)") + Texts("MessageBox(Clone)") + Texts("UIDebugServerSelect(Clone)");
         if (shown != m_shown)
         {
             m_shown = shown;
@@ -41,5 +50,44 @@ public class ScreenPrinter : MonoBehaviour
     {
         GameObject go = GameObject.Find(view);
         return go == null ? string.Empty : string.Concat(go.GetComponentsInChildren<UILabel>().Where(l => l.text.Length > 0).Select(l => " " + l.name + "=" + l.text));
+    }
+}
+
+/// <summary>
+/// A player at the debug login: a frame after the login view is up, types the account and presses login; a frame
+/// after the server list is up, presses the server of that name. Touches go through the NGUI stand-in.
+/// </summary>
+public class Player : MonoBehaviour
+{
+    public string account;
+    public string server;
+    private int m_step;
+    private GameObject m_seen;
+
+    private void Update()
+    {
+        GameObject view = GameObject.Find(m_step == 0 ? "UIDebugLogin(Clone)" : "UIDebugServerSelect(Clone)");
+        if (m_step > 1 || view == null || view != m_seen)
+        {
+            m_seen = view;
+            return;
+        }
+        if (m_step++ == 0)
+        {
+            PropsProxy login = view.GetComponent<PropsProxy>();
+            login.GetGameObject("accountLabel").GetComponent<UIInput>().value = account;
+            Press(login.GetGameObject("loginButton"));
+        }
+        else
+        {
+            Transform item = view.GetComponentsInChildren<UILabel>().First(l => l.text == server).transform.parent;
+            Press(item.GetComponent<PropsProxy>().GetGameObject("btn_select"));
+        }
+    }
+
+    private static void Press(GameObject button)
+    {
+        UICamera.Notify(button, "OnPress", true);
+        UICamera.Notify(button, "OnPress", false);
     }
 }

@@ -52,7 +52,7 @@ public class BaseController<T>
 
     public virtual void Dispose()
     {
-        modelMgr.RemoveEventListeners(null);
+        modelMgr?.RemoveEventListeners(null);
         modelMgr = null;
 
         // Clearing the static field lets a later Create build a fresh instance.
@@ -76,7 +76,7 @@ public class BaseController<T>
 
     protected void SendSocketMessage(Game.m_hdr msg)
     {
-
+        socketMgr.SendMessage(msg);
     }
 
     private int i = 0;

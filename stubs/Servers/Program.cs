@@ -8,12 +8,24 @@ namespace Servers
 {
     public static class Program
     {
-        /// <summary>Arg (or env SERVERS_HTTP_PORT): the HTTP port, default 8765. Serves stubs/Servers/www.</summary>
+        /// <summary>
+        /// Args (or env SERVERS_HTTP_PORT, SERVERS_GAME_PORT): the HTTP port, default 8765, serving stubs/Servers/www and
+        /// the login route, and the game server's port, default 8766. Env SERVERS_GAME_DOWN=1 lists the game server
+        /// without starting it.
+        /// </summary>
         public static void Main(string[] args)
         {
             int httpPort = int.Parse(Arg(args, 0, "SERVERS_HTTP_PORT") ?? "8765");
+            GameServer game = new GameServer(int.Parse(Arg(args, 1, "SERVERS_GAME_PORT") ?? "8766"));
+            SystemHandlers.Register(game);
+            if (Environment.GetEnvironmentVariable("SERVERS_GAME_DOWN") == null)
+            {
+                game.Start();
+                Console.WriteLine("game server: 127.0.0.1:" + game.Port);
+            }
             string www = FindUp("stubs/Servers/www");
             FileServer files = new FileServer(www, httpPort);
+            files.Routes.Add(LoginRoute.Create(game.Port));
             files.Start();
             Console.WriteLine("file server: http://127.0.0.1:" + files.Port + "/ over " + www);
 
@@ -24,6 +36,7 @@ namespace Servers
                 stop.Wait();
             }
             files.Stop();
+            game.Stop();
         }
 
         private static string Arg(string[] args, int index, string env)

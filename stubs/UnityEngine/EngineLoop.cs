@@ -106,6 +106,8 @@ namespace UnityEngine
             s_destroys.Clear();
             s_fixedTime = 0;
             s_quitSent = false;
+            FrameTime = 1f / 30f;
+            RealTime = false;
             Time.Reset();
             Application.Reset();
             Resources.UnloadUnusedAssets();

@@ -15,6 +15,11 @@ public class EffectsTests
     {
         EngineLoop.Reset();
         EngineLoop.FrameTime = 0.04f;
+        // The clip cache is static: a list cached by an earlier test holds sprites of a bundle the reset dropped.
+        foreach (string field in new[] { "m_spriteCache", "m_frameDataCache" })
+        {
+            typeof(MovieClip).Assembly.GetType("Game.MovieClipCache").GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        }
         if (!GlobalTimer.Instance)
         {
             new GameObject("GlobalTimer").AddComponent<GlobalTimer>();

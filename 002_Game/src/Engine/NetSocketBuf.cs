@@ -122,6 +122,18 @@ namespace Engine
         }
         #endregion
 
+        /// <summary>
+        /// 整条 m_* 消息：bytes 的内容即整包，开头的 m_hdr.len 就是包头，由 endMsg 填写。
+        /// </summary>
+        public void setMsg(ByteArray bytes)
+        {
+            if (bytes.Length > MAX_NET_BUF)
+            {
+                throw new Exception("SendBuf size too large");
+            }
+            bytes.CopyFromByteArray(ref _buf, ref _pos);
+        }
+
         public void beginMsg(uint msgIdx)
         {
             // Skips the two header bytes that endMsg fills in later. The buffer is not cleared
@@ -358,6 +370,19 @@ namespace Engine
         }
         #endregion
 
+
+        /// <summary>
+        /// 整包（含包头），只有前 getBufSize() 个字节属于这条消息。
+        /// </summary>
+        public byte[] getBuf()
+        {
+            return _buf;
+        }
+
+        public int getBufSize()
+        {
+            return _size;
+        }
 
         public uint beginMsg()
         {

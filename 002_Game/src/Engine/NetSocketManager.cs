@@ -63,6 +63,15 @@ namespace Engine
         {
             mNetSocket = new NetSocket();
             mHeartBeatTimer = 0f;
+            // 收到的 m_*_toc 按 m_hdr 的 module/method 找到消息类
+            foreach (Type t in typeof(Game.m_hdr_toc).Assembly.GetTypes())
+            {
+                if (t.IsSubclassOf(typeof(Game.m_hdr_toc)))
+                {
+                    Game.m_hdr msg = (Game.m_hdr)Activator.CreateInstance(t);
+                    p_types[msg.module + "." + msg.method] = t;
+                }
+            }
         }
 
         /// <summary>
@@ -217,6 +226,51 @@ namespace Engine
             }
         }
 
+        /// <summary>
+        /// 发送 m_* 消息：它写进 ByteArray 的内容就是整包，m_hdr.len 即包头。
+        /// </summary>
+        public void SendMessage(Game.m_hdr msg)
+        {
+            ByteArray bytes = new ByteArray();
+            msg.write(bytes);
+            SendSerialBuf buf = SendSerialBuf.GetOne();
+            buf.setMsg(bytes);
+            SendMessage(buf);
+        }
+
+        /// <summary>
+        /// 按消息名建一条 m_* 消息，如 "m_system_auth_tos"（Lua 发请求用）。
+        /// </summary>
+        public Game.m_hdr CreateMessage(string name)
+        {
+            return (Game.m_hdr)Activator.CreateInstance(Type.GetType("Game." + name, true));
+        }
+
+        /// <summary>
+        /// 收到的 m_* 包解成它的消息类。m_* 包的 m_hdr.seq 为 0，在 msgIdx 的位置读出 0（心跳等为 1 起）；
+        /// 其他包或不认识的 module/method 返回 null。
+        /// </summary>
+        public Game.m_hdr ReadMessage(ReceiveSerialBuf buf)
+        {
+            if (buf.beginMsg() != 0u)
+            {
+                return null;
+            }
+            ByteArray bytes = new ByteArray(buf.getBufSize());
+            bytes.CreateFromSocketBuff(buf.getBuf(), buf.getBufSize());
+            Game.m_hdr hdr = new Game.m_hdr();
+            hdr.read(bytes);
+            Type type;
+            if (!p_types.TryGetValue(hdr.module + "." + hdr.method, out type))
+            {
+                return null;
+            }
+            Game.m_hdr message = (Game.m_hdr)Activator.CreateInstance(type);
+            bytes.Postion = 0;
+            message.read(bytes);
+            return message;
+        }
+
 
         private void AddCacheMessage(SendSerialBuf msg)
         {
@@ -243,7 +297,13 @@ namespace Engine
        public void OnTick(float dt)
         {
             if (IsConnected())
-            {                
+            {
+                // 登录完成后（allowSendHeartMessage）每 HEART_BEAT_INTEVAL 秒发一次心跳
+                if (allowSendHeartMessage && (mHeartBeatTimer += dt) >= HEART_BEAT_INTEVAL)
+                {
+                    mHeartBeatTimer = 0;
+                    SendHeartBeat();
+                }
             }
             else
             {
@@ -315,6 +375,13 @@ namespace Engine
                 if (msgIdx == 1u)
                 {
                     lastHeartBeatDelay = Time.realtimeSinceStartup - lastSendHeartBeatTime; ;
+                }
+
+                // m_* 消息解成消息类交给 C# 控制器；Lua 的 S2C 监听照样收到原包
+                Game.m_hdr message = ReadMessage(byteArray);
+                if (message != null)
+                {
+                    SendClient(message);
                 }
 
                 if (m_dictMsgCallBack.ContainsKey(luaMessageName))

@@ -263,6 +263,12 @@ namespace Engine
         /// </summary>
         private class ResourceLoader : MonoBehaviour
         {
+            // The download coroutines end with this object, and so do the loads and tasks under way.
+            private void OnDestroy()
+            {
+                Instance.m_loading.Clear();
+                Instance.m_tasks.Clear();
+            }
         }
     }
 }

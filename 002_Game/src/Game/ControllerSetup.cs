@@ -32,6 +32,8 @@ namespace Game
             }
             initModuleControllers = true;
             game.modules.battle.BattleController.Create();
+            MatchController.Create();
+            MainViewController.Create();
 
         }
     }

@@ -88,7 +88,7 @@ namespace Game
 
         public void RequestGm(string gm)
         {
-            SingletonMonoBehaviour<GameStarter>.Instance.singleLuaManager.CallFunction("SystemController.SetHttpLoginRequest",gm);
+            Engine.NetSocketManager.Instance.SendMessage(new m_system_gm_tos { gm = gm });
         }
 		public void SwitchUser()
 		{

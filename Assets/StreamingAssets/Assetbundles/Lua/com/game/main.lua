@@ -1,10 +1,11 @@
 -- 游戏入口: GameStarter 调用 main.InitGame, 每帧 main.Update, 退出时 main.OnApplicationQuit
 require "com.game.Global"
 require "com.game.modules.system.SystemController"
+require "com.game.modules.main.MainViewController"
 
 main = {}
 
--- 先读资源版本表, 再加载登录资源(配置表解析后 C# 调用 Global.ThreadInit), 之后在后台加载进入游戏的资源
+-- 先读资源版本表, 再加载登录资源(配置表解析后 C# 调用 Global.ThreadInit), 之后在后台加载进入游戏的资源, 完成后打开调试登录
 function main.InitGame()
     local starter = GameStarter.Instance
     local loader = starter.gameObject:AddComponent(typeof(PrepareAssetsLoaderMgr))
@@ -18,6 +19,7 @@ function main.InitGame()
             loader:LoadEnterGameAssets(true)
         else
             starter.enterGameAssetsLoaded = true
+            SystemController.ShowDebugLogin()
         end
     end)
     loader:InitBundleVersion()
