@@ -10,7 +10,6 @@ using Game;
 using Servers;
 using UnityEngine;
 using Xunit;
-static class MK { public static void M(string s) { System.IO.File.AppendAllText("/tmp/w7_marks.txt", DateTime.Now.ToString("HH:mm:ss.fff") + " " + s + "\n"); } }
 
 /// <summary>
 /// The session as the player has it (debug login, HTTP auth, server list, socket auth and login) against the
@@ -26,7 +25,6 @@ public class LoginNetworkTests : IDisposable
 
     public void Dispose()
     {
-        MK.M("dispose");
         NetSocketManager mgr = NetSocketManager.Instance;
         mgr.RemoveEventListener(NetSocketManager.CONNECTED, OnConnected);
         mgr.RemoveEventListener(NetSocketManager.DISCONNECTED, OnDisconnected);
@@ -43,9 +41,7 @@ public class LoginNetworkTests : IDisposable
             MainViewController.Instance.Dispose();
         }
         m_peer?.Stop();
-        MK.M("reset");
         EngineLoop.Reset();
-        MK.M("disposed");
     }
 
     private void OnConnected() { m_events.Add("connected"); }
@@ -59,7 +55,7 @@ public class LoginNetworkTests : IDisposable
         m_game = new GameServer(0);
         SystemHandlers.Register(m_game);
         m_game.Start();
-        m_files = new FileServer(System.IO.Path.GetDirectoryName(Application.dataPath), 0);
+        m_files = new FileServer(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.dataPath), "stubs/Servers/www"), 0);
         m_files.Routes.Add(LoginRoute.Create(m_game.Port));
         m_files.Start();
         GameConfig.CDN_RES_PATH = "http://127.0.0.1:" + m_files.Port + "/";
@@ -97,7 +93,6 @@ public class LoginNetworkTests : IDisposable
     [Fact]
     public void FramesAreSplitAndJoinedAtTheirLengthHeader()
     {
-        MK.M("frames");
         EngineLoop.Reset();
         Socket peer = Connect();
         SendSerialBuf first = SendSerialBuf.GetOne(), second = SendSerialBuf.GetOne();
@@ -111,7 +106,6 @@ public class LoginNetworkTests : IDisposable
         Thread.Sleep(50);
         peer.Send(first.getBuf().Skip(4).Take(first.getBufSize() - 4).Concat(second.getBuf().Take(second.getBufSize())).ToArray());
 
-        MK.M("sent");
         NetSocket socket = NetSocketManager.Instance.CurrentSocket;
         Wait(() => socket.MessageCount == 2);
         ReceiveSerialBuf a = socket.RecvMessage(), b = socket.RecvMessage();
@@ -125,7 +119,6 @@ public class LoginNetworkTests : IDisposable
     [Fact]
     public void HalfTheQueueIsHandledPerTickEachFrameAsItsMessageClass()
     {
-        MK.M("half");
         EngineLoop.Reset();
         NetSocketManager mgr = NetSocketManager.Instance;
         Socket peer = Connect();
@@ -187,11 +180,8 @@ public class LoginNetworkTests : IDisposable
         m_peer.Start();
         NetSocketManager.Instance.AddEventListener(NetSocketManager.CONNECTED, OnConnected);
         NetSocketManager.Instance.ConnectSocket("127.0.0.1", ((IPEndPoint)m_peer.LocalEndpoint).Port, 2000);
-        MK.M("accept");
         Socket peer = m_peer.AcceptSocket();
-        MK.M("accepted");
         Until(() => m_events.Contains("connected"));
-        MK.M("connected");
         return peer;
     }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using UnityEngine;
 
 namespace Engine
@@ -41,7 +42,8 @@ namespace Engine
             Loom.Initialize();
             Socket socket = new Socket(SocketType.Stream, ProtocolType.Tcp) { NoDelay = true };
             m_socket = socket;
-            Connect(socket, ip, port, timeOut == 0 ? Timeout.Infinite : (int)timeOut);
+            // 在线程池上开始，不带调用方的 SynchronizationContext，之后的接收也就都在线程池上
+            Task.Run(() => Connect(socket, ip, port, timeOut == 0 ? Timeout.Infinite : (int)timeOut));
         }
 
         private async void Connect(Socket socket, string ip, int port, int timeOut)
