@@ -38,7 +38,7 @@ public class ScreenPrinter : MonoBehaviour
 
     private void LateUpdate()
     {
-        string shown = Texts("UILoading(Clone)") + Texts("MessageBox(Clone)") + Texts("UIDebugServerSelect(Clone)");
+        string shown = Texts("UILoading(Clone)") + Texts("MessageBox(Clone)") + Texts("UIDebugServerSelect(Clone)") + Texts("UIMain");
         if (shown != m_shown)
         {
             m_shown = shown;

@@ -18,6 +18,7 @@ namespace Servers
             int httpPort = int.Parse(Arg(args, 0, "SERVERS_HTTP_PORT") ?? "8765");
             GameServer game = new GameServer(int.Parse(Arg(args, 1, "SERVERS_GAME_PORT") ?? "8766"));
             SystemHandlers.Register(game);
+            MatchHandlers.Register(game);
             if (Environment.GetEnvironmentVariable("SERVERS_GAME_DOWN") == null)
             {
                 game.Start();

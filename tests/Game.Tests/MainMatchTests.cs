@@ -54,23 +54,17 @@ public class MainMatchTests : IDisposable
         c.Dispose();
     }
 
-    /// <summary>The game server answering as the stand-in should; the client connected to it.</summary>
-    void Connect()
+    /// <summary>The stand-in game server, its GM requests also recorded; the client connected to it.</summary>
+    void Connect(bool recordGm = false)
     {
         m_server = new GameServer(0);
-        m_server.On<m_system_login_tos>((req, s) => s.Send(new m_system_login_toc()));
-        m_server.On<m_role_info_tos>((req, s) =>
+        SystemHandlers.Register(m_server);
+        MatchHandlers.Register(m_server);
+        MatchHandlers.MatchDelay = 300;
+        if (recordGm)
         {
-            m_received.Enqueue(req);
-            var info = new m_role_info_toc();
-            info.role = new p_role_base { id = 7, name = "hero", lv = 2, exp = 150 };
-            info.coin = new p_role_coin { gold = 5, copper = 700 };
-            info.arena = new p_role_arena { arena_lv = 3, cup = 250 };
-            s.Send(info);
-        });
-        m_server.On<m_match_do_tos>((req, s) => { m_received.Enqueue(req); s.Send(new m_match_do_toc()); });
-        m_server.On<m_match_cancel_tos>((req, s) => { m_received.Enqueue(req); s.Send(new m_match_cancel_toc()); });
-        m_server.On<m_system_gm_tos>((req, s) => m_received.Enqueue(req));
+            m_server.On<m_system_gm_tos>((req, s) => m_received.Enqueue(req));
+        }
         m_server.Start();
         NetSocketManager.Instance.ConnectSocket("127.0.0.1", m_server.Port, 5000);
         Until(() => NetSocketManager.Instance.IsConnected());
@@ -118,19 +112,21 @@ public class MainMatchTests : IDisposable
     }
 
     [Fact]
-    public void AfterLoginTheMainScreenShowsTheRoleAndAMatchStartsAndCancelsOverTheSocket()
+    public void AfterLoginTheMainScreenShowsTheRoleAndAMatchStartsCancelsAndEndsInAFightOverTheSocket()
     {
         Begin();
         Connect();
-        NetSocketManager.Instance.SendMessage(new m_system_login_tos { role_id = 7 });
+        NetSocketManager.Instance.SendMessage(new m_system_auth_tos { account = "alice", ticket = LoginRoute.Ticket("alice") });
+        NetSocketManager.Instance.SendMessage(new m_system_gm_tos { gm = "arena_cup,250" });
+        NetSocketManager.Instance.SendMessage(new m_system_login_tos { role_id = 10001 });
         Until(() => GameObject.Find("UIMain") != null);
         EngineLoop.Run(1);
 
-        Assert.Equal("hero", Find<UILabel>("p_main/l_player_name").text);
-        Assert.Equal("2", Find<UILabel>("p_main/l_lv").text);
-        Assert.Equal("150/300", Find<UILabel>("p_main/l_lv_pregress").text);
-        Assert.Equal("5", Find<UILabel>("p_main/l_diamond_num").text);
-        Assert.Equal("700", Find<UILabel>("p_main/l_gold_num").text);
+        Assert.Equal("alice", Find<UILabel>("p_main/l_player_name").text);
+        Assert.Equal("1", Find<UILabel>("p_main/l_lv").text);
+        Assert.Equal("0/100", Find<UILabel>("p_main/l_lv_pregress").text);
+        Assert.Equal("10", Find<UILabel>("p_main/l_diamond_num").text);
+        Assert.Equal("1000", Find<UILabel>("p_main/l_gold_num").text);
         Assert.Equal("250", Find<UILabel>("p_main/p_arena/l_cup").text);
 
         GameObject battle = Find<MyButton>("p_main/p_arena/btn_battle").gameObject;
@@ -140,11 +136,22 @@ public class MainMatchTests : IDisposable
         Assert.True(cancel.activeSelf && !battle.activeSelf);
         Click(cancel);
         Until(() => s_changes.Count == 2);
-
-        Assert.Equal(new[] { true, false }, s_changes);
         Assert.True(battle.activeSelf && !cancel.activeSelf);
-        Assert.Equal(new[] { "m_role_info_tos", "m_match_do_tos", "m_match_cancel_tos" }, m_received.Select(m => m.getName()));
-        Assert.Equal(1, ((m_match_do_tos)m_received.ElementAt(1)).match_id);
+        Thread.Sleep(400);
+        EngineLoop.Run(2);
+        Assert.Equal(2, s_changes.Count);
+
+        // Uncancelled, the match ends in the fight info: the player, then the AI rival, on map 1.
+        m_fight_info_toc fight = null;
+        EventCallback<m_hdr> onFight = h => fight = (m_fight_info_toc)h;
+        NetSocketManager.Instance.AddEventListener("m_fight_info_toc", onFight);
+        Click(battle);
+        Until(() => fight != null);
+        NetSocketManager.Instance.RemoveEventListener("m_fight_info_toc", onFight);
+
+        Assert.Equal(new[] { true, false, true, false }, s_changes);
+        Assert.Equal(new[] { "alice", "AI" }, fight.roles.Select(r => r.role_name));
+        Assert.Equal(new[] { 0, 1, 4, 4, 4 }, fight.buildings.Select(b => (int)b.camp));
     }
 
     // A refused match clears the state even while matching; a refused cancel and a failed fight
@@ -194,7 +201,7 @@ public class MainMatchTests : IDisposable
     public void TheGmPanelSendsItsTextToTheServer()
     {
         Begin();
-        Connect();
+        Connect(true);
         Server(new m_role_info_toc { role = new p_role_base { name = "hero", lv = 1 } });
         EngineLoop.Run(3);
         MainViewController.Instance.ShowGmPanel();

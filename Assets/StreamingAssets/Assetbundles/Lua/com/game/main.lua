@@ -8,6 +8,8 @@ main = {}
 -- 先读资源版本表, 再加载登录资源(配置表解析后 C# 调用 Global.ThreadInit), 之后在后台加载进入游戏的资源, 完成后打开调试登录
 function main.InitGame()
     local starter = GameStarter.Instance
+    -- 界面与战斗直接用 SoundManager.Instance, 由这里挂上
+    starter.gameObject:AddComponent(typeof(Engine.SoundManager))
     local loader = starter.gameObject:AddComponent(typeof(PrepareAssetsLoaderMgr))
     starter.prepareAssetsLoaderMgr = loader
     loader.bundleVersionLoadComplete = PrepareAssetsLoaderMgr.BundleVersionLoadComplete(function()
