@@ -127,6 +127,7 @@ namespace Servers
             {
                 info.buildings.Add(new p_fight_building { id = s_map1[i, 0], type = s_map1[i, 1], camp = s_map1[i, 2], lv = 1, soldier = s_map1[i, 3] });
             }
+            FightHandlers.Begin(session, info);
             session.Send(info);
         }
     }

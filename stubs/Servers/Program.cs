@@ -19,6 +19,7 @@ namespace Servers
             GameServer game = new GameServer(int.Parse(Arg(args, 1, "SERVERS_GAME_PORT") ?? "8766"));
             SystemHandlers.Register(game);
             MatchHandlers.Register(game);
+            FightHandlers.Register(game);
             if (Environment.GetEnvironmentVariable("SERVERS_GAME_DOWN") == null)
             {
                 game.Start();

@@ -60,6 +60,7 @@ public class MainMatchTests : IDisposable
         m_server = new GameServer(0);
         SystemHandlers.Register(m_server);
         MatchHandlers.Register(m_server);
+        FightHandlers.Register(m_server);
         MatchHandlers.MatchDelay = 300;
         if (recordGm)
         {
