@@ -55,7 +55,8 @@ public class ScreenPrinter : MonoBehaviour
 
 /// <summary>
 /// A player at the debug login: a frame after the login view is up, types the account and presses login; a frame
-/// after the server list is up, presses the server of that name. Touches go through the NGUI stand-in.
+/// after the server list is up, presses the server of that name; a frame after the main screen is up, presses match.
+/// Touches go through the NGUI stand-in.
 /// </summary>
 public class Player : MonoBehaviour
 {
@@ -66,23 +67,29 @@ public class Player : MonoBehaviour
 
     private void Update()
     {
-        GameObject view = GameObject.Find(m_step == 0 ? "UIDebugLogin(Clone)" : "UIDebugServerSelect(Clone)");
-        if (m_step > 1 || view == null || view != m_seen)
+        GameObject view = GameObject.Find(m_step == 0 ? "UIDebugLogin(Clone)" : m_step == 1 ? "UIDebugServerSelect(Clone)" : "UIMain");
+        if (m_step > 2 || view == null || view != m_seen)
         {
             m_seen = view;
             return;
         }
-        if (m_step++ == 0)
+        if (m_step == 0)
         {
             PropsProxy login = view.GetComponent<PropsProxy>();
             login.GetGameObject("accountLabel").GetComponent<UIInput>().value = account;
             Press(login.GetGameObject("loginButton"));
         }
-        else
+        else if (m_step == 1)
         {
             Transform item = view.GetComponentsInChildren<UILabel>().First(l => l.text == server).transform.parent;
             Press(item.GetComponent<PropsProxy>().GetGameObject("btn_select"));
         }
+        else
+        {
+            // On the main screen: the match button of the arena panel.
+            Press(view.GetComponentInChildren<UIArena>().GetComponent<PropsProxy>().GetGameObject("btn_battle"));
+        }
+        m_step++;
     }
 
     private static void Press(GameObject button)
