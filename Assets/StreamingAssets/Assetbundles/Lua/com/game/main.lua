@@ -5,7 +5,7 @@ require "com.game.modules.main.MainViewController"
 
 main = {}
 
--- 先读资源版本表, 再加载登录资源(配置表解析后 C# 调用 Global.ThreadInit), 之后在后台加载进入游戏的资源, 完成后打开调试登录
+-- 先读资源版本表, 再加载登录资源(配置表解析后 C# 调用 Global.ThreadInit), 之后在后台加载进入游戏的资源, 完成后关掉加载界面并打开调试登录
 function main.InitGame()
     local starter = GameStarter.Instance
     -- 界面与战斗直接用 SoundManager.Instance, 由这里挂上
@@ -21,6 +21,7 @@ function main.InitGame()
             loader:LoadEnterGameAssets(true)
         else
             starter.enterGameAssetsLoaded = true
+            DefaultUI.CloseLoading()
             SystemController.ShowDebugLogin()
         end
     end)
