@@ -58,8 +58,14 @@ namespace UnityEngine
         public static void Quit() { isQuitting = true; }
 
         /// <summary>
-        /// Destroys every root object not kept by DontDestroyOnLoad. Engine scenes are not written, so the level brings
-        /// no objects of its own.
+        /// What each level holds, by level name: engine scenes are not written, so the host registers the action that
+        /// builds a level's objects.
+        /// </summary>
+        public static readonly Dictionary<string, Action> levels = new Dictionary<string, Action>();
+
+        /// <summary>
+        /// Destroys every root object not kept by DontDestroyOnLoad, then builds the objects the host registered for
+        /// the level; a level nobody registered brings no objects.
         /// </summary>
         public static void LoadLevel(string name)
         {
@@ -67,6 +73,7 @@ namespace UnityEngine
             {
                 if (!go.m_destroyed && go.transform.m_parent == null && !go.m_keepOnLoad) Object.Destroy(go);
             }
+            if (levels.TryGetValue(name, out Action build)) build();
         }
 
         internal static void Reset()

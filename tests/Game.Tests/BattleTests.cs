@@ -48,7 +48,6 @@ public class BattleTests : System.IDisposable
         if (info != null)
         {
             Server(info);
-            Level1.Load();
             EngineLoop.Run(5);
         }
     }
@@ -299,7 +298,6 @@ public class BattleTests : System.IDisposable
         Object.DontDestroyOnLoad(view);
         view.AddComponent<UIFight>();
         Server(FightInfo());
-        Level1.Load();
         EngineLoop.Run(5);
         Sync(1, 1, 0, 1, 32);
         Assert.Equal("32", view.transform.Find("l_num1").GetComponent<UILabel>().text);

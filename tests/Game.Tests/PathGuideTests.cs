@@ -277,7 +277,6 @@ public class GuideTests
         info.buildings.Add(new p_fight_building { id = 1, type = 2, camp = 0, lv = 1, soldier = 30 });
         info.buildings.Add(new p_fight_building { id = 4, type = 3, camp = 4, lv = 1, soldier = 5 });
         NetSocketManager.Instance.SendClient(info);
-        Level1.Load();
         EngineLoop.Run(5);
 
         // The field has loaded and sent guide_enter_field: step 1's tip, mask and sliding hand.

@@ -49,8 +49,8 @@ public class StartFlowTests : IDisposable
 
         Assert.Contains("正在获取游戏配置信息", m_subtitles);
         Assert.Contains(m_subtitles, s => s.StartsWith("正在下载  1/1 ") && s.EndsWith("KB最新：1.0.0.1当前：1.0.0.0"));
-        // The shipped files were copied through the device stand-in, then the pack was unzipped over them.
-        Assert.True(File.Exists(Path.Combine(Cache, "Lua/com/game/main.lua")));
+        // The installed app is the served program version: the pack was unzipped into the cache, the shipped files were not copied.
+        Assert.False(File.Exists(Path.Combine(Cache, "Lua/com/game/main.lua")));
         Assert.Contains("version=\"1.0.0.1\"", File.ReadAllText(Path.Combine(Cache, "BundleVersion.xml")));
         Assert.Equal("1.0.0.1", GameConfig.curentResVersion.ToString());
         Assert.Equal("Version=1.0.0.1", File.ReadAllText(Path.Combine(Cache, "Lua/version.cfg")).Trim());

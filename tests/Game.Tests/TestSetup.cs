@@ -5,10 +5,16 @@ using Xunit;
 
 /// <summary>
 /// What the battle level (an engine scene, not written) holds: the orthographic main camera and the Scene
-/// component. Tests put them in after the fight info, as loading the level would.
+/// component. Registered with the stand-in as the example host does, so the fight info's LoadLevel builds them.
 /// </summary>
 public static class Level1
 {
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void Register()
+    {
+        UnityEngine.Application.levels["level1"] = Load;
+    }
+
     public static void Load()
     {
         var cam = new UnityEngine.GameObject("Main Camera");
