@@ -1,6 +1,10 @@
 // The host's part of the start, as Unity does it on launch: GameDriver on a new GameObject, then the frame loop.
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using game.modules.battle;
+using game.modules.battle.building;
+using game.modules.battle.scene;
 using UnityEngine;
 
 public static class Program
@@ -17,11 +21,24 @@ public static class Program
         // The remote config is a setting: it points at the stand-in server on this machine.
         GameConfig.CONFIG_PATH = Environment.GetEnvironmentVariable("GAME_CONFIG_URL") ?? "http://127.0.0.1:8765/config.cfg";
         EngineLoop.RealTime = true;
-        new GameObject("Screen").AddComponent<ScreenPrinter>();
+        // The battle level (an engine scene, not written) holds the orthographic main camera and the Scene component.
+        Application.levels["level1"] = () =>
+        {
+            GameObject cam = new GameObject("Main Camera");
+            cam.tag = "MainCamera";
+            cam.transform.localPosition = new Vector3(0, 0, -10);
+            Camera camera = cam.AddComponent<Camera>();
+            camera.orthographic = true;
+            camera.orthographicSize = 3.6f;
+            new GameObject("Scene").AddComponent<game.modules.battle.scene.Scene>();
+        };
+        // The screen and the player are outside the game: they stay through the battle's LoadLevel.
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("Screen").AddComponent<ScreenPrinter>());
         new GameObject("GameDriver").AddComponent<GameDriver>();
         if (args.Length > 2)
         {
             Player player = new GameObject("Player").AddComponent<Player>();
+            UnityEngine.Object.DontDestroyOnLoad(player);
             player.account = args[1];
             player.server = args[2];
         }
@@ -31,10 +48,15 @@ public static class Program
     }
 }
 
-/// <summary>Nothing is drawn: prints the texts shown by the loading screen and the alert whenever they change.</summary>
+/// <summary>
+/// Nothing is drawn: prints the texts shown by the loading screen, the alert, the server list and the main screen
+/// (with the fight UI and the result screen under it) whenever they change; and the battle field's buildings
+/// (id, type, camp, count) and squads on the way (from, to, head count).
+/// </summary>
 public class ScreenPrinter : MonoBehaviour
 {
     private string m_shown = string.Empty;
+    private string m_field = string.Empty;
 
     private void LateUpdate()
     {
@@ -43,6 +65,14 @@ public class ScreenPrinter : MonoBehaviour
         {
             m_shown = shown;
             Debug.Log("[screen]" + shown);
+        }
+        List<BaseBuilding> builds = Scene.Instance == null ? null : Scene.Instance.getAllBuildings();
+        string field = builds == null ? string.Empty : string.Concat(builds.Select(b => " " + b.m_BaseData.m_buildingid + ":" + b.m_BaseData.m_type + "," + b.m_BaseData.m_color + "," + b.m_BaseData.m_troops_in_home))
+            + string.Concat(builds == null ? new string[0] : builds.SelectMany(b => b.m_ArmyAdmin.getAllSquads().Values).Select(q => " squad " + q.m_myArmy.m_SrcBuilding.GetComponent<BaseBuilding>().m_BaseData.m_buildingid + "->" + q.m_myArmy.m_DstBuildId + "," + q.m_headCount));
+        if (field != m_field)
+        {
+            m_field = field;
+            Debug.Log("[field]" + field);
         }
     }
 
@@ -56,7 +86,8 @@ public class ScreenPrinter : MonoBehaviour
 /// <summary>
 /// A player at the debug login: a frame after the login view is up, types the account and presses login; a frame
 /// after the server list is up, presses the server of that name; a frame after the main screen is up, presses match.
-/// Touches go through the NGUI stand-in.
+/// Once the battle field is up, drags from its own building to a neutral one; once that squad has arrived, presses
+/// give up, then OK on the alert. Touches go through the NGUI stand-in, drags as mouse messages on the buildings.
 /// </summary>
 public class Player : MonoBehaviour
 {
@@ -65,10 +96,17 @@ public class Player : MonoBehaviour
     private int m_step;
     private GameObject m_seen;
 
+    private BaseBuilding m_from;
+
     private void Update()
     {
+        if (m_step > 2)
+        {
+            Fight();
+            return;
+        }
         GameObject view = GameObject.Find(m_step == 0 ? "UIDebugLogin(Clone)" : m_step == 1 ? "UIDebugServerSelect(Clone)" : "UIMain");
-        if (m_step > 2 || view == null || view != m_seen)
+        if (view == null || view != m_seen)
         {
             m_seen = view;
             return;
@@ -91,6 +129,34 @@ public class Player : MonoBehaviour
         }
         m_step++;
     }
+
+    private void Fight()
+    {
+        List<BaseBuilding> builds = Scene.Instance == null ? null : Scene.Instance.getAllBuildings();
+        if (m_step == 3 && builds != null && builds.Count > 0)
+        {
+            m_from = builds.First(b => b.m_BaseData.m_color == BattleManager.Instance.myArmyColor);
+            BaseBuilding to = builds.First(b => b.m_BaseData.m_color == ARMY_COLOR.WHITE && b.m_BaseData.m_type == BUILDING_TYPE.CAMP);
+            MouseAt(m_from);
+            m_from.gameObject.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+            MouseAt(to);
+            to.gameObject.SendMessage("OnMouseEnter", SendMessageOptions.DontRequireReceiver);
+            m_from.gameObject.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+            m_step++;
+        }
+        else if (m_step == 4 && m_from.m_ArmyAdmin.getAllSquads().Count == 0)
+        {
+            Press(GameObject.Find("UIMain").GetComponentInChildren<UIFight>().GetComponent<PropsProxy>().GetGameObject("btn_giveup"));
+            m_step++;
+        }
+        else if (m_step == 5 && GameObject.Find("MessageBox(Clone)") != null)
+        {
+            Press(GameObject.Find("MessageBox(Clone)").GetComponent<PropsProxy>().GetGameObject("btn_mb_OK"));
+            m_step++;
+        }
+    }
+
+    private static void MouseAt(BaseBuilding b) { Input.mousePosition = Camera.main.WorldToScreenPoint(b.transform.position); }
 
     private static void Press(GameObject button)
     {
