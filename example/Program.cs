@@ -86,7 +86,7 @@ public class ScreenPrinter : MonoBehaviour
 /// <summary>
 /// A player at the debug login: a frame after the login view is up, types the account and presses login; a frame
 /// after the server list is up, presses the server of that name; a frame after the main screen is up, presses match.
-/// Once the battle field is up, drags from its own building to a neutral one; once that squad has arrived, presses
+/// Once the battle field is up, drags from its own building to the first neutral one; once that squad has arrived, presses
 /// give up, then OK on the alert. Touches go through the NGUI stand-in, drags as mouse messages on the buildings.
 /// </summary>
 public class Player : MonoBehaviour
@@ -136,7 +136,7 @@ public class Player : MonoBehaviour
         if (m_step == 3 && builds != null && builds.Count > 0)
         {
             m_from = builds.First(b => b.m_BaseData.m_color == BattleManager.Instance.myArmyColor);
-            BaseBuilding to = builds.First(b => b.m_BaseData.m_color == ARMY_COLOR.WHITE && b.m_BaseData.m_type == BUILDING_TYPE.CAMP);
+            BaseBuilding to = builds.First(b => b.m_BaseData.m_color == ARMY_COLOR.WHITE);
             MouseAt(m_from);
             m_from.gameObject.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
             MouseAt(to);

@@ -35,9 +35,10 @@ namespace Servers
         /// <summary>
         /// move: a new squad of cnt leaves the from building (its count goes down) with the camp of that building.
         /// stob: the squad reinforces an own building or attacks another, capturing it when the count goes below
-        /// zero; when then every building has one camp, that camp's roles win. soldier_sync sets a squad's count.
-        /// lvup costs 10 soldiers a level (5 then 6); convert gives the new type at level 1 (7 then 8); both on
-        /// the session role's own buildings only. quit: the quitter loses. A request out of a fight is refused.
+        /// zero (the occupy sync, then the count in an attack sync); when then every building has one camp, that
+        /// camp's roles win. soldier_sync sets a squad's count. lvup costs 10 soldiers a level (5 then 6); convert
+        /// gives the new type at level 1 (7 then 8); both on the buildings of a camp the session plays. quit: the
+        /// quitter loses. A request out of a fight is refused.
         /// </summary>
         public static void Register(GameServer server)
         {
@@ -69,6 +70,7 @@ namespace Servers
                     if (captured) b.camp = squad.camp;
                     b.soldier = (ushort)System.Math.Abs(left);
                     Sync(session, b, captured ? k_fight.KBUILDING_OPSRC_OCC : k_fight.KBUILDING_OPSRC_SUP);
+                    if (captured) Sync(session, b, k_fight.KBUILDING_OPSRC_ATT);
                     if (captured && f.Buildings.All(o => o.camp == b.camp)) End(session, f, b.camp);
                     return true;
                 }, false);
@@ -158,11 +160,14 @@ namespace Servers
             return f.Buildings.Find(b => b.id == id);
         }
 
-        /// <summary>The building when it is of the session role's camp.</summary>
+        /// <summary>
+        /// The building when it is of a camp the session plays: its role's, or the AI rival's that its client plays as
+        /// trustee in this PVE match, i.e. any role's of the fight.
+        /// </summary>
         private static p_fight_building_base Own(Fight f, GameSession session, byte id)
         {
             p_fight_building_base b = Building(f, id);
-            return b != null && f.Roles.Exists(r => r.id == session.RoleId && r.camp == b.camp) ? b : null;
+            return b != null && f.Roles.Exists(r => r.camp == b.camp) ? b : null;
         }
 
         private static void Sync(GameSession session, p_fight_building_base b, byte opsrc)
@@ -181,6 +186,8 @@ namespace Servers
             }
             s_fights.Remove(session);
             session.Send(toc);
+            p_result_role mine = toc.win_roles.Concat(toc.lose_roles).First(r => r.id == session.RoleId);
+            MatchHandlers.Rewarded(session, mine);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Servers
         /// <summary>
         /// Args (or env SERVERS_HTTP_PORT, SERVERS_GAME_PORT): the HTTP port, default 8765, serving stubs/Servers/www and
         /// the login route, and the game server's port, default 8766. Env SERVERS_GAME_DOWN=1 lists the game server
-        /// without starting it.
+        /// without starting it; env SERVERS_ROOKIE=1 makes matches send the rookie map, where the guide runs.
         /// </summary>
         public static void Main(string[] args)
         {
@@ -20,6 +20,10 @@ namespace Servers
             SystemHandlers.Register(game);
             MatchHandlers.Register(game);
             FightHandlers.Register(game);
+            if (Environment.GetEnvironmentVariable("SERVERS_ROOKIE") == "1")
+            {
+                MatchHandlers.MapId = 2;
+            }
             if (Environment.GetEnvironmentVariable("SERVERS_GAME_DOWN") == null)
             {
                 game.Start();

@@ -273,12 +273,24 @@ public class BattleTests : System.IDisposable
         Assert.NotNull(B(1).transform.Find("53010(Clone)"));
     }
 
-    [Fact]
-    public void TrustorPlaysForAnAbsentRival()
+    // The trustor plays the rival when it leaves the fight, or when the fight info lists it before the player
+    // (as the stand-in server does in a PVE match).
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void TrustorPlaysForAnAbsentRival(bool listedFirst)
     {
-        Begin(FightInfo());
+        m_fight_info_toc info = FightInfo();
+        if (listedFirst)
+        {
+            info.roles.Reverse();
+        }
+        Begin(info);
         UnityEngine.Random.seed = 7;
-        Server(new m_fight_instate_toc { role_id = 2, is_in = false });
+        if (!listedFirst)
+        {
+            Server(new m_fight_instate_toc { role_id = 2, is_in = false });
+        }
         for (int f = 0; f < 3600 && Squads(B(2)).Count + Squads(B(5)).Count == 0; f++)
         {
             EngineLoop.Step();

@@ -142,7 +142,7 @@ public class MainMatchTests : IDisposable
         EngineLoop.Run(2);
         Assert.Equal(2, s_changes.Count);
 
-        // Uncancelled, the match ends in the fight info: the player, then the AI rival, on map 1.
+        // Uncancelled, the match ends in the fight info: the AI rival, then the player, on map 1.
         m_fight_info_toc fight = null;
         EventCallback<m_hdr> onFight = h => fight = (m_fight_info_toc)h;
         NetSocketManager.Instance.AddEventListener("m_fight_info_toc", onFight);
@@ -151,8 +151,29 @@ public class MainMatchTests : IDisposable
         NetSocketManager.Instance.RemoveEventListener("m_fight_info_toc", onFight);
 
         Assert.Equal(new[] { true, false, true, false }, s_changes);
-        Assert.Equal(new[] { "alice", "AI" }, fight.roles.Select(r => r.role_name));
+        Assert.Equal(new[] { "AI", "alice" }, fight.roles.Select(r => r.role_name));
         Assert.Equal(new[] { 0, 1, 4, 4, 4 }, fight.buildings.Select(b => (int)b.camp));
+    }
+
+    // With the main screen up, a GM command's role info (and coin) from the server changes its labels through Global's setters.
+    [Fact]
+    public void ALaterRoleInfoChangesTheOpenMainScreensLabels()
+    {
+        Begin();
+        Connect();
+        NetSocketManager.Instance.SendMessage(new m_system_auth_tos { account = "alice", ticket = LoginRoute.Ticket("alice") });
+        NetSocketManager.Instance.SendMessage(new m_system_login_tos { role_id = 10001 });
+        Until(() => GameObject.Find("UIMain") != null);
+        EngineLoop.Run(1);
+        Assert.Equal("0", Find<UILabel>("p_main/p_arena/l_cup").text);
+
+        NetSocketManager.Instance.SendMessage(new m_system_gm_tos { gm = "arena_cup,200" });
+        NetSocketManager.Instance.SendMessage(new m_system_gm_tos { gm = "win_cnt,1" });
+        NetSocketManager.Instance.SendMessage(new m_system_gm_tos { gm = "gold,55" });
+        Until(() => Find<UILabel>("p_main/l_diamond_num").text == "55");
+
+        Assert.Equal("200", Find<UILabel>("p_main/p_arena/l_cup").text);
+        Assert.Equal("alice", Find<UILabel>("p_main/l_player_name").text);
     }
 
     // A refused match clears the state even while matching; a refused cancel and a failed fight

@@ -6,6 +6,7 @@ using Engine;
 using Game;
 using game.modules.battle;
 using game.modules.battle.pathFinding;
+using game.modules.battle.scene;
 using LuaInterface;
 using UnityEngine;
 using Xunit;
@@ -279,12 +280,16 @@ public class GuideTests
         NetSocketManager.Instance.SendClient(info);
         EngineLoop.Run(5);
 
-        // The field has loaded and sent guide_enter_field: step 1's tip, mask and sliding hand.
+        // The field has loaded and sent guide_enter_field: step 1's tip, mask and the hand sliding from the
+        // player's camp towards the tower; touches on both reach the buildings, not the mask.
         Assert.Equal(Intro1, Tip("left"));
         Assert.NotNull(GameObject.Find("mask_skin_L"));
+        Vector3 camp = Scene.Instance.getBuildById(1).transform.position, tower = Scene.Instance.getBuildById(4).transform.position;
+        Assert.Equal(Scene.Instance.getBuildById(1).gameObject, Touch(camp.x, camp.y).gameObject);
+        Assert.Equal(Scene.Instance.getBuildById(4).gameObject, Touch(tower.x, tower.y).gameObject);
         Transform hand = GameObject.Find("New Game Object").transform;
         float x = hand.position.x;
-        Assert.InRange(x, -2f, 2f);
+        Assert.InRange(x, camp.x, tower.x);
         EngineLoop.Run(3);
         Assert.True(hand.position.x > x);
 
@@ -292,6 +297,8 @@ public class GuideTests
         EngineLoop.Run(1);
         Assert.Equal(Intro2, Tip("right"));
         Assert.Null(Tip("left"));
+        Assert.Equal(Scene.Instance.getBuildById(4).gameObject, Touch(tower.x, tower.y).gameObject);
+        Assert.NotEqual(Scene.Instance.getBuildById(1).gameObject, Touch(camp.x, camp.y)?.gameObject);
 
         Evt("guide_occupy_tower");
         EngineLoop.Run((int)(1.6f / EngineLoop.FrameTime));
@@ -357,17 +364,17 @@ public class GuideTests
         Evt("guide_enter_field");
         EngineLoop.Run(1);
 
-        // Step 1's window runs from (-3, -2) to (1, 2).
+        // Step 1's window runs from (-5, -2) to (1, 1), step 2's from (-1, -1.8) to (1, 0.2).
         Assert.Null(Touch(-1, 0));
-        Assert.Equal("mask_skin_L", Touch(-4, 0).name);
+        Assert.Equal("mask_skin_L", Touch(-6, 0).name);
         Assert.Equal("mask_skin_R", Touch(2, 0).name);
         Assert.Equal("mask_skin_T", Touch(0, 3).name);
         Assert.Equal("mask_skin_B", Touch(0, -3).name);
 
         Evt("guide_soldier_out");
         EngineLoop.Run(1);
-        Assert.Equal("mask_skin_L", Touch(-1, 0).name);
-        Assert.Null(Touch(2, 0));
+        Assert.Equal("mask_skin_L", Touch(-2, 0).name);
+        Assert.Null(Touch(0, -0.8f));
     }
 
     [Fact]

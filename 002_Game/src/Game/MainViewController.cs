@@ -301,8 +301,9 @@ namespace Game
         }
 
         /// <summary>
-        /// Global takes the reply's role, coin and arena; the first reply loads the main bundle and
-        /// shows the view, which reads them.
+        /// The first reply: Global takes the reply's role, coin and arena, then the main bundle loads
+        /// and shows the view, which reads them. A later reply, with the main screen up, goes through
+        /// Global's setters, whose events refresh the labels.
         /// </summary>
         private void OnRoleInfo(m_hdr hdr)
         {
@@ -311,17 +312,25 @@ namespace Game
             {
                 return;
             }
+            if (mainUI != null)
+            {
+                Global.Instance.SetName(toc.role.name);
+                Global.Instance.SetLv(toc.role.lv);
+                Global.Instance.SetExp(toc.role.exp);
+                Global.Instance.SetGold(toc.coin.gold);
+                Global.Instance.SetCopper(toc.coin.copper);
+                Global.Instance.SetArenaCup(toc.arena.cup);
+                Global.Instance.SetArenaLv(toc.arena.arena_lv);
+                return;
+            }
             Global.Instance.role = toc.role;
             Global.Instance.coin = toc.coin;
             Global.Instance.arena = toc.arena;
-            if (mainUI == null)
+            ResourceManager.Instance.DownLoadBundle(URLConst.UI_MAIN, (str) =>
             {
-                ResourceManager.Instance.DownLoadBundle(URLConst.UI_MAIN, (str) =>
-                {
-                    InitMainAsset();
-                    ShowMainView();
-                }, 100);
-            }
+                InitMainAsset();
+                ShowMainView();
+            }, 100);
         }
 
         /// <summary>
