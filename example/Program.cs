@@ -87,7 +87,8 @@ public class ScreenPrinter : MonoBehaviour
 /// A player at the debug login: a frame after the login view is up, types the account and presses login; a frame
 /// after the server list is up, presses the server of that name; a frame after the main screen is up, presses match.
 /// Once the battle field is up, drags from its own building to the first neutral one; once that squad has arrived, presses
-/// give up, then OK on the alert. Touches go through the NGUI stand-in, drags as mouse messages on the buildings.
+/// give up, then OK on the alert; once the result's detail is up, closes it, back to the main screen. Touches go
+/// through the NGUI stand-in, drags as mouse messages on the buildings.
 /// </summary>
 public class Player : MonoBehaviour
 {
@@ -152,6 +153,12 @@ public class Player : MonoBehaviour
         else if (m_step == 5 && GameObject.Find("MessageBox(Clone)") != null)
         {
             Press(GameObject.Find("MessageBox(Clone)").GetComponent<PropsProxy>().GetGameObject("btn_mb_OK"));
+            m_step++;
+        }
+        else if (m_step == 6 && GameObject.Find("p_result_detail") != null)
+        {
+            GameObject close = GameObject.Find("p_result_detail").transform.Find("s_close").gameObject;
+            UIEventListener.Get(close).onClick(close);
             m_step++;
         }
     }
