@@ -138,6 +138,7 @@ public class MainMatchTests : IDisposable
         Click(cancel);
         Until(() => s_changes.Count == 2);
         Assert.True(battle.activeSelf && !cancel.activeSelf);
+        Assert.False(Find<UILabel>("p_main/p_arena/p_search/l_text").gameObject.activeInHierarchy);
         Thread.Sleep(400);
         EngineLoop.Run(2);
         Assert.Equal(2, s_changes.Count);
