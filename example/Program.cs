@@ -87,8 +87,8 @@ public class ScreenPrinter : MonoBehaviour
 /// A player at the debug login: a frame after the login view is up, types the account and presses login; a frame
 /// after the server list is up, presses the server of that name; a frame after the main screen is up, presses match.
 /// Once the battle field is up, drags from its own building to the first neutral one; once that squad has arrived, presses
-/// give up, then OK on the alert; once the result's detail is up, closes it, back to the main screen. Touches go
-/// through the NGUI stand-in, drags as mouse messages on the buildings.
+/// give up, then OK on the alert; once the result's detail is up, closes it, and back on the main screen presses
+/// mail. Touches go through the NGUI stand-in, drags as mouse messages on the buildings.
 /// </summary>
 public class Player : MonoBehaviour
 {
@@ -159,6 +159,12 @@ public class Player : MonoBehaviour
         {
             GameObject close = GameObject.Find("p_result_detail").transform.Find("s_close").gameObject;
             UIEventListener.Get(close).onClick(close);
+            m_step++;
+        }
+        else if (m_step == 7 && GameObject.Find("UIMain/p_main") != null)
+        {
+            // Back on the main screen: the mail button, which sends the GM commands arena_cup,200 and win_cnt,1.
+            Press(GameObject.Find("UIMain").GetComponent<PropsProxy>().GetGameObject("btn_mail"));
             m_step++;
         }
     }
