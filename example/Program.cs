@@ -30,7 +30,7 @@ public static class Program
             Camera camera = cam.AddComponent<Camera>();
             camera.orthographic = true;
             camera.orthographicSize = 3.6f;
-            new GameObject("Scene").AddComponent<game.modules.battle.scene.Scene>();
+            new GameObject("Scene").AddComponent<Scene>();
         };
         // The screen and the player are outside the game: they stay through the battle's LoadLevel.
         UnityEngine.Object.DontDestroyOnLoad(new GameObject("Screen").AddComponent<ScreenPrinter>());
