@@ -96,7 +96,6 @@ public class Player : MonoBehaviour
     public string server;
     private int m_step;
     private GameObject m_seen;
-
     private BaseBuilding m_from;
 
     private void Update()

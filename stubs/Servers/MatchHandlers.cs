@@ -92,7 +92,8 @@ namespace Servers
                 State st = s_states.GetOrCreateValue(session);
                 m_system_gm_toc toc = new m_system_gm_toc();
                 string[] parts = (req.gm ?? "").Split(',');
-                if (parts.Length != 2 || !uint.TryParse(parts[1], out uint n)
+                uint n = 0;
+                if (parts.Length != 2 || !uint.TryParse(parts[1], out n)
                     || !(parts[0] == "arena_cup" || parts[0] == "win_cnt" || parts[0] == "gold" || parts[0] == "copper"))
                 {
                     toc.errno = ERR_PARAM;
@@ -115,12 +116,13 @@ namespace Servers
                     RoleInfo(session, st);
                     if (parts[0] == "gold" || parts[0] == "copper")
                     {
-                        Coin(session, parts[0] == "gold" ? (byte)1 : (byte)2, uint.Parse(parts[1]));
+                        Coin(session, parts[0] == "gold" ? (byte)1 : (byte)2, n);
                     }
                 }
             });
         }
 
+        /// <summary>The session's role as its state holds it.</summary>
         private static void RoleInfo(GameSession session, State st)
         {
             session.Send(new m_role_info_toc
