@@ -86,9 +86,9 @@ public class ScreenPrinter : MonoBehaviour
 /// <summary>
 /// A player at the debug login: a frame after the login view is up, types the account and presses login; a frame
 /// after the server list is up, presses the server of that name; a frame after the main screen is up, presses match.
-/// Once the battle field is up, drags from its own building to the first neutral one; once that squad has arrived, presses
-/// give up, then OK on the alert; once the result's detail is up, closes it, and back on the main screen presses
-/// mail. Touches go through the NGUI stand-in, drags as mouse messages on the buildings.
+/// Once the battle field is up, drags from its own building to the first neutral one; once that squad has arrived (on the
+/// rookie map, and the guide shows its last tip: releases on the field), presses give up, then OK on the alert; once
+/// the result's detail is up, closes it, and back on the main screen presses mail. Touches go through the NGUI stand-in, drags as mouse messages on the buildings.
 /// </summary>
 public class Player : MonoBehaviour
 {
@@ -146,6 +146,16 @@ public class Player : MonoBehaviour
         }
         else if (m_step == 4 && m_from.m_ArmyAdmin.getAllSquads().Count == 0)
         {
+            // On the rookie map the guide's panel is up: waits for its last step's tip (on the left once a squad has
+            // reached the taken tower), then releases on the field as a tap does, which ends the guide.
+            if (GameObject.Find("UIMain/UIGuidePanel") != null)
+            {
+                if (GameObject.Find("UIMain/UIGuidePanel/p_left_guide") == null)
+                {
+                    return;
+                }
+                GameObject.Find("SceneBg").SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+            }
             Press(GameObject.Find("UIMain").GetComponentInChildren<UIFight>().GetComponent<PropsProxy>().GetGameObject("btn_giveup"));
             m_step++;
         }

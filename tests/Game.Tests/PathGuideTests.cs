@@ -293,14 +293,14 @@ public class GuideTests
         EngineLoop.Run(3);
         Assert.True(hand.position.x > x);
 
-        Evt("guide_soldier_out");
+        Evt("guide_occupy_tower");
         EngineLoop.Run(1);
         Assert.Equal(Intro2, Tip("right"));
         Assert.Null(Tip("left"));
         Assert.Equal(Scene.Instance.getBuildById(4).gameObject, Touch(tower.x, tower.y).gameObject);
         Assert.NotEqual(Scene.Instance.getBuildById(1).gameObject, Touch(camp.x, camp.y)?.gameObject);
 
-        Evt("guide_occupy_tower");
+        Evt("guide_soldier_out");
         EngineLoop.Run((int)(1.6f / EngineLoop.FrameTime));
         Assert.Equal(Intro3, Tip("left"));
         Assert.Equal(Vector3.zero, hand.position);
@@ -319,20 +319,20 @@ public class GuideTests
     public void StepsChainOnlyOnTheRunningStepsEvents()
     {
         NewGuide();
-        Evt("guide_soldier_out");
+        Evt("guide_occupy_tower");
         Evt("guide_click_cancel");
         EngineLoop.Run(3);
         Assert.Null(GameObject.Find("UIMain/UIGuidePanel"));
 
         Evt("guide_enter_field");
         EngineLoop.Run(3);
-        Evt("guide_occupy_tower");
+        Evt("guide_soldier_out");
         Evt("guide_enter_field");
         EngineLoop.Run(3);
         Assert.Equal(Intro1, Tip("left"));
         Assert.Null(Tip("right"));
 
-        Evt("guide_soldier_out");
+        Evt("guide_occupy_tower");
         EngineLoop.Run(1);
         Assert.Equal(Intro2, Tip("right"));
         Assert.Null(Tip("left"));
@@ -344,9 +344,9 @@ public class GuideTests
         NewGuide();
         Evt("guide_enter_field");
         EngineLoop.Run(3);
-        Evt("guide_soldier_out");
-        EngineLoop.Run(1);
         Evt("guide_occupy_tower");
+        EngineLoop.Run(1);
+        Evt("guide_soldier_out");
         EngineLoop.Run(1);
         Assert.Null(GameObject.Find("mask_skin_L"));
 
@@ -371,7 +371,7 @@ public class GuideTests
         Assert.Equal("mask_skin_T", Touch(0, 3).name);
         Assert.Equal("mask_skin_B", Touch(0, -3).name);
 
-        Evt("guide_soldier_out");
+        Evt("guide_occupy_tower");
         EngineLoop.Run(1);
         Assert.Equal("mask_skin_L", Touch(-2, 0).name);
         Assert.Null(Touch(0, -0.8f));
@@ -396,10 +396,10 @@ public class GuideTests
 
         Evt("guide_enter_field");
         EngineLoop.Run(3);
-        Evt("guide_soldier_out");
+        Evt("guide_occupy_tower");
         EngineLoop.Run(1);
         Assert.False(go.activeSelf);
-        Evt("guide_occupy_tower");
+        Evt("guide_soldier_out");
         EngineLoop.Run((int)(1.6f / EngineLoop.FrameTime));
         Assert.True(go.activeSelf);
         Assert.Equal(Intro3, tip.text);
