@@ -25,6 +25,10 @@ public class EffectMove : EffectTool
 
     private void Update()
     {
+        if (!active)
+        {
+            return;
+        }
         if (local)
         {
             this.transform.Translate(speed * Time.deltaTime, Space.Self);
