@@ -562,7 +562,31 @@ public class FNSdk
     //获取分享方式列表
     public System.Collections.Generic.List<string> GetShareSupportList()
     {
-        return CallReturnFnSdkAndroidFunction<System.Collections.Generic.List<string>>("GetShareSupportList", null);
+        AndroidJavaObject javaList = CallReturnFnSdkAndroidFunction<AndroidJavaObject>("GetShareSupportList", null);
+        if (null == javaList)
+            return null;
+        try
+        {
+            var result = new System.Collections.Generic.List<string>();
+            int size = javaList.Call<int>("size");
+            for (int i = 0; i < size; i++)
+            {
+                using (AndroidJavaObject item = javaList.Call<AndroidJavaObject>("get", i))
+                {
+                    result.Add(null == item ? null : item.Call<string>("toString"));
+                }
+            }
+            return result;
+        }
+        catch (System.Exception e)
+        {
+            Extensions.LogError("GetShareSupportList调用异常" + e.Message + "\n" + e.StackTrace);
+        }
+        finally
+        {
+            javaList.Dispose();
+        }
+        return null;
     }
 
     public void SharePhotoToSupportList(string path, string text, string uid, int roleId, string roleName, int serverId, string scene, string action, string fightMode)
