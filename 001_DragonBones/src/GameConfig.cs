@@ -15,7 +15,7 @@ public class GameConfig
 
     public static string CDN_RES_PATH = "http://10.0.4.14:9203/stable/";
 
-    public static string versionType = VERSION_STABLE;
+    public static string versionType = "stable";
 
     public static bool useCacheResource = false;
     private static Dictionary<string, string> configs = new Dictionary<string, string>();
