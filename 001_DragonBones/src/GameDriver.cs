@@ -41,6 +41,7 @@ public class GameDriver : MonoBehaviour
     private int resPackLoadedCount;  //压缩包已经下载数
 
     private bool isDownloading;  //正在下载
+    private bool isUnzipFailed;  //资源包解压失败
 
     //游戏逻辑是否被初始化
     private bool _isInitGameSetup = false;
@@ -645,6 +646,10 @@ public class GameDriver : MonoBehaviour
     //下载所有压缩包资源完成
     void OnLoadAllPackResComplete()
     {
+        if (isUnzipFailed)
+        {
+            return;
+        }
         isDownloading = false;
         resPackLoadedCount = 0;
         totalResPackCount = 0;
@@ -676,6 +681,13 @@ public class GameDriver : MonoBehaviour
         {
             Extensions.LogError("单个资源包文件处理出错[" + requestLoader.CurrentUrl + "]" + ex.Message);
             AppPerMonitoring.Instance.SendApm(1006, "解压热更新文件失败:" + requestLoader.CurrentUrl);            
+            if (!isUnzipFailed)
+            {
+                isUnzipFailed = true;
+                DefaultUI.ShowAlert("资源包解压失败，请退出重试", MyButton.ButtonType.OK, delegate (MyButton btn){
+                    ExitGame();
+                }, "退出游戏", string.Empty, "提示");
+            }
         }
 
     }
