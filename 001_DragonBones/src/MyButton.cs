@@ -317,8 +317,9 @@ public class MyButton : MonoBehaviour, ITick
             {
                 isPressed = true;
 
-                // m_longPressTime is not reset here, so time held in an earlier press still counts
+                // m_longPressTime is reset here, so only time held in this press counts
                 // toward the long press.
+                m_longPressTime = 0f;
                 _isLongPressCall = false;
                 if (m_pressTick)
                 {
