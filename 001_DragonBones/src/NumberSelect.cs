@@ -24,6 +24,7 @@ public class NumberSelect : MonoBehaviour
     public void CreateAllNum(int num)
     {
         prefab = gameObject.transform.GetComponentInChildren<UILabel>();
+        List<UILabel> oldLabels = uiLabelList;
         uiLabelList = new List<UILabel>();
         uiLabelList.Add(prefab);
         centerChild = GetComponent<UICenterOnChild>();
@@ -34,11 +35,13 @@ public class NumberSelect : MonoBehaviour
             return;
         }
 
-        // The list was rebuilt with only the prefab, so this loop never runs and older clones
-        // remain.
-        for (int i = 1; i < uiLabelList.Count; ++i)
+        // Every earlier label other than the prefab is removed before the new clones are made.
+        for (int i = 0; oldLabels != null && i < oldLabels.Count; ++i)
         {
-            Destroy(uiLabelList[i].gameObject);
+            if (oldLabels[i] != null && oldLabels[i] != prefab)
+            {
+                Destroy(oldLabels[i].gameObject);
+            }
         }
 
         // The prefab itself stands for 1; clones are added for 2..num. A num below 2 leaves just
