@@ -327,6 +327,8 @@ public class UIGuideItem : MonoBehaviour
                         Singleton<DelayUpdate>.Instance.CallLater(
                             y =>
                             {
+                                if (!_isShowing || isPauseByMe)
+                                    return;
                                 isPauseByMe = true;
                                 PauseGame(false);
                             }
