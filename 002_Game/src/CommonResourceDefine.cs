@@ -25,15 +25,17 @@ public class CommonResourceDefine
         if (res != null && !commonResources.Contains(res))
         {
             res.Reference();
+            commonResources.Add(res);
         }
     }
 
     public static void RemoveDefine(string url)
     {
         Resource res = ResourceManager.Instance.GetResource(url);
-        if (res != null && !commonResources.Contains(res))
+        if (res != null && commonResources.Contains(res))
         {
             res.UnReference();
+            commonResources.Remove(res);
         }
     }
 
