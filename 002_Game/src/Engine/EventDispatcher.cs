@@ -236,6 +236,15 @@ namespace Engine
 			{
 				mEventListeners = null;
 			}
+
+			if ( type != null && mEventLuaListeners != null )
+			{
+				mEventLuaListeners.Remove(type);
+			}
+			else if ( type == null )
+			{
+				mEventLuaListeners = null;
+			}
 		}
 		
 		// 调用监听
