@@ -388,7 +388,7 @@ namespace Engine
                 {
                     {
                         hasCallBack = true;
-                        List<LuaFunction> tmp = m_dictMsgCallBack[luaMessageName];
+                        List<LuaFunction> tmp = new List<LuaFunction>(m_dictMsgCallBack[luaMessageName]);
                         // The count is read once, so callbacks added during this loop are not
                         // called for this message.
                         int maxIndex = tmp.Count;
