@@ -80,25 +80,16 @@ namespace Engine
 
         void OnAssetsLoaded(object userData = null)
         {
-            // Finished tasks are removed after the loop because removing keys while enumerating
-            // the dictionary throws. For the same reason, a callback must not start another
-            // download from here.
-            List<ResourceDownloadTask> keylist = new List<ResourceDownloadTask>();
-
-            foreach (ResourceDownloadTask task in m_dictTaskCallBack.Keys)
+            // The loop walks a snapshot of the keys, so a callback may start another download
+            // from here. Each finished task is removed before its callback runs.
+            foreach (ResourceDownloadTask task in new List<ResourceDownloadTask>(m_dictTaskCallBack.Keys))
             {
-                if (task.IsDownLoaded)
+                LuaFunction lua;
+                if (task.IsDownLoaded && m_dictTaskCallBack.TryGetValue(task, out lua))
                 {
-                    LuaFunction lua = m_dictTaskCallBack[task];
+                    m_dictTaskCallBack.Remove(task);
                     lua.Call();
-                    keylist.Add(task);
                 }
-            }
-
-            for (int i = 0; i < keylist.Count; i++)
-            {
-                ResourceDownloadTask task = keylist[i];
-                m_dictTaskCallBack.Remove(task);
             }
 
             // The loading UI closes only when no Lua callback is still waiting.
