@@ -369,7 +369,7 @@ namespace Engine
                 count_float++;
             }
            
-            AudioClip clip = AudioClip.Create("Voice", float_value.Length, 2, 8000, false, false);
+            AudioClip clip = AudioClip.Create("Voice", float_value.Length, 1, 8000, false, false);
             clip.SetData(float_value, 0);
             SoundManager.Instance.PlayVoice(clip, volume);
         }
