@@ -247,6 +247,8 @@ public class SoundPlayCtrl : ITick
     /// </summary>
     public void Reset()
     {
+        Singleton<TickManager>.Instance.RemoveTick(this);
+        m_watchDogRemainTime.Clear();
         m_dictSoundAudio.Clear();
         m_dictSoundAudio = null;
     }
