@@ -175,8 +175,8 @@ namespace Game
             }
             if (uiCamera != null)
             {
-                uiCamera.allowMultiTouch = true;
-                UIDragDropItem.multiTouch = true;
+                uiCamera.allowMultiTouch = allow;
+                UIDragDropItem.multiTouch = allow;
             }
         }
 
