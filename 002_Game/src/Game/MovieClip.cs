@@ -209,6 +209,10 @@ namespace Game
             // available.
             ResourceManager.Instance.DownLoadBundles(paths.ToArray(), delegate(object str)
             {
+                if (null == m_rootGO)
+                {
+                    return;
+                }
                 // The atlas size must be read before parsing, because the y flip uses m_atlasH.
                 m_Atlas = ResourceManager.Instance.GetResource(m_picPath).MainAsset as Texture2D;
                 m_atlasW = m_Atlas.width;
@@ -300,6 +304,9 @@ namespace Game
         /// </summary>
         public void Destroy()
         {
+            if (m_isPlaying)
+                Stop();
+
             if (null != m_FrameContent)
                 GameObject.Destroy(m_FrameContent);
 
