@@ -168,6 +168,7 @@ namespace UnityEngine
         private Material m_instance;
 
         public bool enabled { get; set; } = true;
+        public int sortingLayerID { get; set; }
         public int sortingOrder { get; set; }
 
         public Material sharedMaterial

@@ -82,6 +82,7 @@ namespace Game
             Renderer[] rdrs = root.GetComponentsInChildren<Renderer>(true);
             foreach (Renderer rd in rdrs)
             {
+                rd.sortingLayerID = layerId;
                 rd.sortingOrder = order;
             }
         }
