@@ -15,9 +15,9 @@ namespace Game
 		{
 			float angle = Vector2.Angle(from, to);
 
-			// Vector2.Angle is unsigned (0 to 180). The sign comes from to.y alone, not from the
+			// Vector2.Angle is unsigned (0 to 180). The sign comes from the
 			// turn direction relative to from.
-			if(to.y < 0)
+			if(from.x * to.y - from.y * to.x < 0)
 			{
 				angle = -angle;
 			}
@@ -28,7 +28,7 @@ namespace Game
 		{
 			// The z of to is ignored.
 			float angle = Vector2.Angle(from, new Vector2(to.x, to.y));
-			if(to.y < 0)
+			if(from.x * to.y - from.y * to.x < 0)
 			{
 				angle = -angle;
 			}
