@@ -71,7 +71,6 @@ namespace game.modules.battle.AI
             // and 3 seconds.
             if (m_sinceLastOperation < UnityEngine.Random.Range(OP_COMMON_INTERVAL_MIN,OP_COMMON_INTERVAL_MAX))
             {
-                m_sinceLastOperation += dt;
                 return;
             }
 
