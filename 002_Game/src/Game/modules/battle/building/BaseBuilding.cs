@@ -506,6 +506,10 @@ namespace game.modules.battle.building
             // Arrows are only ever created for the local player's buildings.
             if (m_BaseData.m_color != BattleManager.Instance.myArmyColor)
             {
+                if (null != m_GOUpArrow)
+                {
+                    m_GOUpArrow.SetActive(false);
+                }
                 return;
             }
 
@@ -629,6 +633,7 @@ namespace game.modules.battle.building
             m_ArmyAdmin.Reset();
             /*停止播放建筑物升级过程中的特效*/
             StopBuildInprogressEff();
+            m_myState = BUILDING_STATE.IDLE;
 
             /*改变等级， 换皮肤*/
             ARMY_COLOR oldColor = m_BaseData.m_color;
@@ -774,10 +779,12 @@ namespace game.modules.battle.building
 
         /// <summary>
         /// This method hides Component-style naming. Inside it, Destroy(obj) resolves to
-        /// Object.Destroy because of the argument. It does not remove the listeners added in Start.
+        /// Object.Destroy because of the argument. It also removes the listeners added in Start.
         /// </summary>
         public void Destroy()
         {
+            GameDispatcher.RemoveEventListener("WAR_UPGRADE_BUILDING", OpupgradeBuildByMenu);
+            GameDispatcher.RemoveEventListener<BUILDING_TYPE>("WAR_CHANGE_BUILDING", OpSwitchBuild);
             if(m_TowerCO != null)
             {
                 m_TowerCO.Stop();
