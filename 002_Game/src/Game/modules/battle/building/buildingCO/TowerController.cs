@@ -124,11 +124,12 @@ namespace game.modules.battle.building.buildingCO
         m_HighPriorityAttackList.Add( sd);
         
         if( m_HighPriorityAttackList.Count >= BATTLE_CONST.TOWER_HIGH_PRI_QUEUE_LEN ){
+          ++i;
           break;
         }
       }
-      // After a break, i is the added soldier's index, so the next batch resumes just after it.
-      m_FieldImage_CurrIndex = i + 1;
+      // i is the index just after the last entry examined, so the next batch resumes there.
+      m_FieldImage_CurrIndex = i;
     }
 
     void tryAttack(float dt)
