@@ -133,9 +133,9 @@ namespace game.modules.battle
         List<float> xDatas = m_VecPosXData [coIndData.SrcBBId, coIndData.DstBBId, coIndData.IndexInSquad];
         List<float> yDatas = m_VecPosYData [coIndData.SrcBBId, coIndData.DstBBId, coIndData.IndexInSquad];
         List<bool> fDatas = m_VecFaceDir [coIndData.SrcBBId, coIndData.DstBBId, coIndData.IndexInSquad];
-        // This assumes a path was recorded for the route; with none, xDatas is null and this
-        // throws.
-        if (coIndData.FrameNum >= xDatas.Count) {
+        // With no recorded path for the route (for example after ClearRecordBySrc), xDatas is
+        // null and the soldier's replay ends here.
+        if (null == xDatas || coIndData.FrameNum >= xDatas.Count) {
           coIndData.cbFn.Call ();
           var tempN = currNode.Next;
           m_SoldierDataList.Remove (currNode);
