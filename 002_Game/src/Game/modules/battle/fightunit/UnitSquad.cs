@@ -42,6 +42,7 @@ namespace game.modules.battle.fightunit
         List<UnitSoldier> m_SoldierList;
 
         int m_endCounter;
+        int m_lastEndType;
         EventCallback<UnitSquad> m_reportArrival;
 
         /// <summary>
@@ -113,9 +114,15 @@ namespace game.modules.battle.fightunit
                 this.m_headCount--;
                 m_SoldierList.Remove(theSoldier);
                 BaseController<BattleController>.Instance.SendSyncArmyMsg(m_InSrvId, (UInt16)m_headCount);
+                if (m_headCount > 0 && m_endCounter >= m_headCount)
+                {
+                    m_endCounter--;
+                    onMoveComplete(m_lastEndType, theSoldier);
+                }
             }
             else
             {
+                m_lastEndType = type;
                 m_endCounter++;
                 // Soldiers killed after reporting for this phase stay counted, so the counter can
                 // reach the target before all remaining soldiers report.
