@@ -121,8 +121,8 @@ namespace game.modules.battle.pathFinding {
 		}
 		
 		/// <summary>
-		/// Inverse of UnityPosToGridPos up to scale. The vertical offset uses mNumColumns, while
-		/// the forward transform uses mNumRows, so both match only on square grids.
+		/// Inverse of UnityPosToGridPos up to scale. The vertical offset uses mNumRows, as the
+		/// forward transform does.
 		/// </summary>
 		public void GridPos2UnityPos ( ref Vector2 GridPos ) {
 			float i = GridPos.x / Grid.MAP_TILE_HEIGHT;
@@ -130,7 +130,7 @@ namespace game.modules.battle.pathFinding {
             float x = i * Grid.MAP_TILE_WIDTH / 2 - j * Grid.MAP_TILE_WIDTH / 2;
             float y = i * Grid.MAP_TILE_HEIGHT / 2 + j * Grid.MAP_TILE_HEIGHT / 2;
 			GridPos.x = x / 100;
-			GridPos.y = (mNumColumns * Grid.MAP_TILE_HEIGHT / 2 - y) / 100;
+			GridPos.y = (mNumRows * Grid.MAP_TILE_HEIGHT / 2 - y) / 100;
 		}
 		
 		/// <summary>
@@ -143,7 +143,7 @@ namespace game.modules.battle.pathFinding {
             float x = i * Grid.MAP_TILE_WIDTH / 2 - j * Grid.MAP_TILE_WIDTH / 2;
             float y = i * Grid.MAP_TILE_HEIGHT / 2 + j * Grid.MAP_TILE_HEIGHT / 2;
 			GridIdx.x = x / 100;
-			GridIdx.y = (mNumColumns * Grid.MAP_TILE_HEIGHT / 2 - y) / 100;
+			GridIdx.y = (mNumRows * Grid.MAP_TILE_HEIGHT / 2 - y) / 100;
 		}
 		
 		public bool IsObjInBlockCell( Transform tsf ){
@@ -338,8 +338,8 @@ namespace game.modules.battle.pathFinding {
 			Vector2 tlPos=tsf.position;
 			UnityPosToGridPos(ref tlPos);
 			GridCell srcCell = GetCellAtPoint( tlPos );
-			bool isFind = false;
-			for( int i = 1; i < 6; i++) {
+			bool isFind = srcCell.mFlowDirection.magnitude > 0 || srcCell == dstCell;
+			for( int i = 1; i < 6 && !isFind; i++) {
 				for( int row = -1; row <= 1; row++ ) {
 					int tempRow = srcCell.mRow + row * i;
 					if( tempRow < 0 || tempRow > mNumRows - 1) {
@@ -398,11 +398,14 @@ namespace game.modules.battle.pathFinding {
 		
 		/// <summary>
 		/// Follows flow directions from the free cell nearest srcCell until endCell is reached. It
-		/// then thins the cell list and converts it to world points. The walk loops forever if
-		/// endCell is unreachable, and throws if getNearstRoadCell returns null.
+		/// then thins the cell list and converts it to world points. The walk stops early if
+		/// endCell is unreachable, and an empty list is returned if getNearstRoadCell returns null.
 		/// </summary>
 		public List<Vector2> generatePath( GridCell srcCell, GridCell endCell ) {
 			GridCell nearstRoadCell = getNearstRoadCell( srcCell );
+			if( nearstRoadCell == null ) {
+				return new List<Vector2>();
+			}
 			List<Vector2> pathPoolDataA = new List<Vector2>();
 			
 			List<GridCell> pointCellsList = new List<GridCell>();
@@ -416,6 +419,9 @@ namespace game.modules.battle.pathFinding {
 			while( currentCell_Row != endCell.mRow ||
 			      currentCell_Col != endCell.mCol ) {
 				GridCell currentCell = GetCell(currentCell_Row, currentCell_Col);
+				if( currentCell.mFlowDirection == Vector2.zero ) {
+					break;
+				}
 				currentCell_Row = currentCell_Row + (int)currentCell.mFlowDirection.y;
 				currentCell_Col = currentCell_Col + (int)currentCell.mFlowDirection.x;
 				pointCellsList.Add(GetCell(currentCell_Row, currentCell_Col));
