@@ -1,5 +1,6 @@
 using UnityEngine;
 using Engine;
+using System.Collections;
 
 /// <summary>
 /// Plays one background track on its own AudioSource and fades its volume with TweenVolume on this
@@ -62,9 +63,20 @@ public class MusicAudio : MonoBehaviour
             //加载资源
             Resource res = ResourceManager.Instance.GetResource(url);
 
-            // This runs at once, and a track plays only if its resource is already done loading.
-            OnMusicDownLoaded(res);
+            // A track whose resource is still loading starts once the load is done.
+            if (res.IsSelfDone)
+                OnMusicDownLoaded(res);
+            else
+                StartCoroutine(WaitMusicLoaded(res, musicName));
         }
+    }
+
+    private IEnumerator WaitMusicLoaded(Resource res, string musicName)
+    {
+        while (!res.IsSelfDone)
+            yield return null;
+        if (m_musicName == musicName)
+            OnMusicDownLoaded(res);
     }
 
     /// <summary>
