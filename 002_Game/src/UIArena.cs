@@ -44,6 +44,13 @@ public class UIArena : MonoBehaviour
         GameDispatcher.AddEventListener("ARENA_LV_CHANGE", OnArenaLvChange);
     }
 
+    void OnDestroy()
+    {
+        GameDispatcher.RemoveEventListener<bool>("MATCH_CHANGE", OnMatchChange);
+        GameDispatcher.RemoveEventListener("ARENA_CUP_CHANGE", OnArenaCupChange);
+        GameDispatcher.RemoveEventListener("ARENA_LV_CHANGE", OnArenaLvChange);
+    }
+
     /// <summary>
     /// On the first activation this runs before Start, so it relies only on the fields that Awake
     /// has already filled.
