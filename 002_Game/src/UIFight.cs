@@ -419,9 +419,9 @@ public class UIFight : MonoBehaviour
         NGUITools.SetActive(win.gameObject, true);
         win.SetInfo(name, cup, result);
 
-        // The firework effect is cloned under each anchor only on the first win. Later wins reuse
-        // those clones by toggling the anchors.
-        if (fireFirstShow)
+        // The firework effect is cloned under each anchor only once, on the first win after the
+        // prefab has loaded. Later wins reuse those clones by toggling the anchors.
+        if (fireFirstShow && this.fireGo != null)
         {
             InitFire(p_fire1.transform);
             InitFire(p_fire2.transform);
