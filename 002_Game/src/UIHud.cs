@@ -10,8 +10,8 @@ public class UIHud : MonoBehaviour
     private Transform hud;
 
     /// <summary>
-    /// One number badge per building id. Showing the same id again overwrites the entry, and the
-    /// earlier badge is never returned to the cache.
+    /// One number badge per building id. Showing the same id again reuses the badge already
+    /// shown for it.
     /// </summary>
     private Dictionary<int, UIHudNumberItem> activeItems = new Dictionary<int, UIHudNumberItem>();
     /// <summary>
@@ -52,7 +52,9 @@ public class UIHud : MonoBehaviour
 
     public void ShowBuildingNumber(Vector3 worldPosition, int buildingId, int number, int max)
     {
-        UIHudNumberItem item = GetBuildingNumber();
+        UIHudNumberItem item;
+        if (!this.activeItems.TryGetValue(buildingId, out item))
+            item = GetBuildingNumber();
         item.name = "UIHudNumberItem_" + buildingId;
         item.transform.position = worldPosition;
         NGUITools.SetActive(item.gameObject, true);
