@@ -180,6 +180,10 @@ public class XMLReader
         {
             T cfg = default(T);
             ArrayList elements = doc.Children as ArrayList; ;
+            if (elements == null)
+            {
+                yield break;
+            }
 			int count = elements.Count;
             UInt32 splitCount = 0;
             var attrs = XMLSerializeUtil.GetAttributes(typeof(T));
@@ -221,6 +225,10 @@ public class XMLReader
             if (doc != null)
             {
                 ArrayList elements = doc.Children as ArrayList; ;
+                if (elements == null)
+                {
+                    return cfgs;
+                }
 				int count =  elements.Count;
                 for (int i = 0; i < count; ++i)
                 {
