@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Engine;
 using Game;
 using game.modules.battle;
@@ -271,6 +272,57 @@ public class BattleTests : System.IDisposable
         Assert.Equal(BUILDING_TYPE.TOWER, camp.m_type);
         Assert.Equal(1, camp.m_lev);
         Assert.NotNull(B(1).transform.Find("53010(Clone)"));
+    }
+
+    // A capture hides the arrow from the new owner and ends an upgrade still waiting for the
+    // server: taken back with troops enough, the building can be upgraded again.
+    [Fact]
+    public void ACaptureHidesTheArrowFromTheNewOwnerAndEndsAPendingUpgrade()
+    {
+        Begin(FightInfo());
+        Assert.True(UpArrow(B(1)).activeSelf);
+        Sync(2, 1, 1, 1, 30);
+        Sync(1, 1, 1, 1, 30);
+        Assert.False(UpArrow(B(1)).activeSelf);
+
+        Sync(2, 1, 0, 1, 30);
+        Sync(1, 1, 0, 1, 30);
+        DoubleClick(B(1));
+        Sync(2, 1, 1, 1, 30);
+        Sync(2, 1, 0, 1, 30);
+        Sync(1, 1, 0, 1, 30);
+        Assert.True(UpArrow(B(1)).activeSelf);
+    }
+
+    // Once some soldiers have ended their walk, the rest are killed: the squad goes on with those
+    // that are left and enters its target.
+    [Fact]
+    public void ASquadGoesOnWhenItsLastSoldierStillWalkingIsKilled()
+    {
+        Begin(FightInfo());
+        GameDispatcher.Dispatch("WAR_SET_PERCENT", 25);
+        Drag(B(1), B(3));
+        EngineLoop.Step();
+        UnitSquad squad = Assert.Single(Squads(B(1)));
+        FieldInfo state = typeof(UnitSoldier).GetField("m_MoveState", BindingFlags.NonPublic | BindingFlags.Instance);
+        List<UnitSoldier> walking = null;
+        for (int f = 0; f < 900 && walking == null; f++)
+        {
+            EngineLoop.Step();
+            List<UnitSoldier> all = squad.getAllSoldiers();
+            if (all.Any(s => (int)state.GetValue(s) == UnitSquad.SHAPE_STATE_WALK_END))
+            {
+                walking = all.Where(s => (int)state.GetValue(s) != UnitSquad.SHAPE_STATE_WALK_END).ToList();
+            }
+        }
+        Assert.NotEmpty(walking);
+        walking.ForEach(s => s.OnAttackedByOther());
+
+        for (int f = 0; squad && f < 900; f++)
+        {
+            EngineLoop.Step();
+        }
+        Assert.False(squad, "the squad entered its target");
     }
 
     // The trustor plays the rival when it leaves the fight, or when the fight info lists it before the player

@@ -185,6 +185,24 @@ end";
     }
 
     [Fact]
+    public void APathFromAPocketCutOffFromTheTargetEndsWhereTheFlowStops()
+    {
+        EngineLoop.Reset();
+        // A ring of blocked cells round (3, 3) cuts that pocket off from the target.
+        StartBattle((r, c) => Math.Max(Math.Abs(r - 3), Math.Abs(c - 3)) == 2, At("dst", Cell(10, 17)));
+        Grid grid = DirVecPathFindUtil.Instance.GetGridByBuildId(1);
+
+        var walk = System.Threading.Tasks.Task.Run(() => grid.generatePath(grid.GetCell(3, 3), grid.mExitCells[0]));
+        Assert.True(walk.Wait(5000), "the walk ended");
+        Assert.All(walk.Result, p =>
+        {
+            grid.UnityPosToGridPos(ref p);
+            GridCell cell = grid.GetCellAtPoint(p);
+            Assert.True(Math.Max(Math.Abs(cell.mRow - 3), Math.Abs(cell.mCol - 3)) < 2);
+        });
+    }
+
+    [Fact]
     public void NeighboursSortByWalkingDistanceNotByStraightLine()
     {
         EngineLoop.Reset();

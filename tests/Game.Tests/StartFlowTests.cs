@@ -72,6 +72,21 @@ public class StartFlowTests : IDisposable
         Assert.Equal("Version=1.0.0.3", File.ReadAllText(Path.Combine(Cache, "Lua/version.cfg")).Trim());
     }
 
+    [Fact]
+    public void APackThatDoesNotUnzipStopsTheStartWithAnAlertAndTheCacheKeepsItsVersion()
+    {
+        string www = Www("1.0.0.1");
+        File.WriteAllText(Path.Combine(www, "updates.cfg"), "1.0.0.0-1.0.0.1\n");
+        File.WriteAllText(Path.Combine(www, "1.0.0.0_1.0.0.1.zip"), "not a zip");
+
+        Run(www, () => GameObject.Find("MessageBox(Clone)") != null);
+        UnityEngine.EngineLoop.Run(10);
+
+        Assert.StartsWith("资源包解压失败", Label("MessageBox(Clone)", "p_content/l_message_text").text);
+        string luaVersion = Path.Combine(Cache, "Lua/version.cfg");
+        Assert.False(File.Exists(luaVersion) && File.ReadAllText(luaVersion).Contains("1.0.0.1"));
+    }
+
     /// <summary>
     /// A cache at least as new as the shipped resources is used as it is (no update list is served here);
     /// an older one is removed and the shipped Lua files are copied in again.
