@@ -146,7 +146,7 @@ public class MessageBox : MonoBehaviour
             // the message gets taller.
             btn_close.transform.localPosition = new Vector3(OFFSET_CLOSE_X, l_text.transform.localPosition.y + h / 2 + OFFSET_TEXT_TO_CLOSE, 0);
 
-            l_title.transform.localPosition = new Vector3(0, l_text.transform.localPosition.y + h / 2 + OFFSET_TEXT_TO_TITLE, 0); ;
+            l_title.transform.localPosition = new Vector3(0, l_text.transform.localPosition.y + h / 2 + OFFSET_TEXT_TO_TITLE, 0);
             s_title_bg.transform.localPosition = new Vector3(0, l_title.transform.localPosition.y, 0);
             // Bounds are measured only after every child above has been placed; moving this
             // earlier would size the outer background from the old layout.

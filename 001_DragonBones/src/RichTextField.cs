@@ -114,7 +114,7 @@ public class RichTextField : UnityEngine.MonoBehaviour {
             // by 2; for example codes at 0 and 10 are stored as 0 and 8.
             offset += 2;
 
-            faceList.Add(fi); ;
+            faceList.Add(fi);
         }
 
         // This starts again from the raw label text, so link tags are back in and the emoticon
@@ -141,7 +141,7 @@ public class RichTextField : UnityEngine.MonoBehaviour {
             // The message keeps the inner key:value text; ProcessClick splits it at the first
             // colon.
             cr.message = singleMatch.Value.Replace("[a event=\"", string.Empty);
-            cr.message = cr.message.Replace("\"]", string.Empty); ;
+            cr.message = cr.message.Replace("\"]", string.Empty);
             cr.startIndex = singleMatch.Index - offset;
             cr.length = href_end - singleMatch.Index + offset - singleMatch.Value.Length;
 

@@ -31,7 +31,7 @@ public class XMLReader
             if (doc != null)
             {
                 // With no child elements the empty dictionary is returned.
-                ArrayList elements = doc.Children as ArrayList; ;
+                ArrayList elements = doc.Children;
                 if (elements == null)
                 {
                     return configs;
@@ -147,7 +147,7 @@ public class XMLReader
             T cfg = default(T);
             if (doc != null)
             {
-                ArrayList elements = doc.Children as ArrayList; ;
+                ArrayList elements = doc.Children;
                 if (elements == null)
                 {
                     return configs;
@@ -179,7 +179,7 @@ public class XMLReader
         if (doc != null)
         {
             T cfg = default(T);
-            ArrayList elements = doc.Children as ArrayList; ;
+            ArrayList elements = doc.Children;
             if (elements == null)
             {
                 yield break;
@@ -224,7 +224,7 @@ public class XMLReader
             T cfg = default(T);
             if (doc != null)
             {
-                ArrayList elements = doc.Children as ArrayList; ;
+                ArrayList elements = doc.Children;
                 if (elements == null)
                 {
                     return cfgs;

@@ -374,7 +374,7 @@ namespace Engine
                 uint msgIdx = byteArray.beginMsg();
                 if (msgIdx == 1u)
                 {
-                    lastHeartBeatDelay = Time.realtimeSinceStartup - lastSendHeartBeatTime; ;
+                    lastHeartBeatDelay = Time.realtimeSinceStartup - lastSendHeartBeatTime;
                 }
 
                 // m_* 消息解成消息类交给 C# 控制器；Lua 的 S2C 监听照样收到原包

@@ -595,7 +595,7 @@ namespace game.modules.battle.pathFinding
 			Vector3 afterMoveVec = targetDir + currentLeaderPos;
 
 			// 0 在距离上面什么也不做
-			mAllignTargetPos = (Vector2)Vector3.MoveTowards (currentLeaderPos, afterMoveVec, ALLIGN_DIS * (mPosInSquad - PathTool.TL_POS_IN_SQUAD)); ;
+			mAllignTargetPos = (Vector2)Vector3.MoveTowards (currentLeaderPos, afterMoveVec, ALLIGN_DIS * (mPosInSquad - PathTool.TL_POS_IN_SQUAD));
 
 			mTLOldPos = currentLeaderPos;
 
