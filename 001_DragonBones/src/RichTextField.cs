@@ -310,7 +310,7 @@ public class RichTextField : UnityEngine.MonoBehaviour {
         for (int i = 0; i < clickRectList.Count; i++) {
             lineStart = 0;
             // Right after a split the next entry is the new tail piece; it skips the line-break
-            // scan once, since its start already follows the break.
+            // scan once, since its start already follows the break and so is its line's start.
             if (!isFirstLine) {
                 for (int j = 0; j < newLineIndex.Count; j++) {
                     //row
@@ -330,6 +330,7 @@ public class RichTextField : UnityEngine.MonoBehaviour {
 
             } else {
                 isFirstLine = false;
+                lineStart = clickRectList[i].startIndex;
             }
             
             if(clickRectList[i].startIndex + clickRectList[i].length > text.Length)

@@ -89,10 +89,10 @@ public class UIMainLoading : SingletonMonoBehaviour<UIMainLoading>
         LoadingPercent = percent;
 
         // The percentage is read back from fillAmount after the 1% floor, so 0 shows "1.00%" and
-        // 0.5 shows "50.00%"; the main label shows only this percentage.
+        // 0.5 shows "50.00%"; the main label shows the title followed by this percentage.
         string s = (slider.fillAmount * 100).ToString("f2") + "%";
 
-        MainTitle = s;
+        MainTitle = this.maintitle + s;
 
     }//END FUNC
 

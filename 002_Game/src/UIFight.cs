@@ -119,6 +119,17 @@ public class UIFight : MonoBehaviour
             Engine.ResourceManager.Instance.DestoryResource("Effects/UI/UIFireEffect.assetbundle", false, true);
         }, 90);
     }
+
+    // A battle UI that is not kept across scene loads is destroyed with the scene; its listeners go
+    // with it, so a later battle's events do not reach it.
+    void OnDestroy()
+    {
+        GameDispatcher.RemoveEventListener<List<game.modules.battle.BloolInfo>>("WAR_CHANGE_SOLDIER_NUM", OnChangeSoldierNum);
+        GameDispatcher.RemoveEventListener<p_fight_role, p_fight_role>("WAR_PLAYER_INFO", SetPlayerInfo);
+        GameDispatcher.RemoveEventListener<m_fight_result_toc, List<p_fight_role>>("SHOW_RESULT", ShowFightResult);
+        GameDispatcher.RemoveEventListener("SHOW_DETAIL", CloseFightResult);
+        GameDispatcher.RemoveEventListener("CLOSE_RESULT", CloseDetailResult);
+    }
     void Update()
     {
         if (showFire)

@@ -126,6 +126,17 @@ public class UIMain : MonoBehaviour
         GameDispatcher.AddEventListener("COPPER_CHANGE", this.OnDiamondChange);
     }
 
+    // A main view that is not kept across scene loads is destroyed with the scene; its listeners go
+    // with it.
+    void OnDestroy()
+    {
+        GameDispatcher.RemoveEventListener("NAME_CHANGE", this.OnNameChange);
+        GameDispatcher.RemoveEventListener("LV_CHANGE", this.OnLvChange);
+        GameDispatcher.RemoveEventListener("EXP_CHANGE", this.OnExpChange);
+        GameDispatcher.RemoveEventListener("GOLD_CHANGE", this.OnGoldChange);
+        GameDispatcher.RemoveEventListener("COPPER_CHANGE", this.OnDiamondChange);
+    }
+
     /// <summary>
     /// This redraws every field from the current Global role and coin data, so it also picks up
     /// changes made while the panel was hidden.

@@ -155,7 +155,7 @@ namespace Servers
 
         /// <summary>
         /// The match found: unless cancelled meanwhile, sends the fight info and ends the match. In this PVE match the AI rival is
-        /// listed before the player, so the client's trustor plays it.
+        /// listed before the player, and the client's trustor plays it.
         /// </summary>
         private static void Matched(GameSession session, State st)
         {

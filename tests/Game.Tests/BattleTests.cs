@@ -99,6 +99,24 @@ public class BattleTests : System.IDisposable
 
     private static List<UnitSquad> Squads(BaseBuilding b) { return b.m_ArmyAdmin.getAllSquads().Values.ToList(); }
 
+    // TrustorManager is internal: whether it plays the colour is asked through reflection.
+    private static bool Trusted(ARMY_COLOR color)
+    {
+        System.Type type = typeof(BattleController).Assembly.GetType("game.modules.battle.AI.TrustorManager");
+        object manager = type.GetProperty("Instance").GetValue(null);
+        return (bool)type.GetMethod("IsMyTrustee").Invoke(manager, new object[] { color });
+    }
+
+    // The battle view, loaded from its bundle.
+    private static GameObject FightView()
+    {
+        ResourceManager.Instance.DownLoadBundle(URLConst.UI_FIGHT, null, 100);
+        EngineLoop.Run(2);
+        GameObject view = (GameObject)Object.Instantiate(ResourceManager.Instance.GetResource(URLConst.UI_FIGHT).MainAsset);
+        view.AddComponent<UIFight>();
+        return view;
+    }
+
     private static GameObject UpArrow(BaseBuilding b) { return b.transform.Find("up_arrow(Clone)")?.gameObject; }
 
     [Fact]
@@ -197,6 +215,12 @@ public class BattleTests : System.IDisposable
         Assert.Equal(ARMY_COLOR.GREEN, B(2).m_BaseData.m_color);
         Assert.Equal(3, B(2).m_BaseData.m_lev);
         Assert.Equal(12f, B(2).m_BaseData.m_troops_in_home);
+
+        // A captured source hands its squads on the way to the orphan armies: green's total counts them once,
+        // beside the troops of the two buildings it still owns.
+        int walking = Squads(B(1)).Sum(s => s.m_headCount);
+        Sync(2, 1, 1, 1, 0);
+        Assert.Equal(12 + 21 + walking, SceneManager.Instance.getPlayerTotalSoldierNum(ARMY_COLOR.GREEN));
     }
 
     [Fact]
@@ -325,12 +349,12 @@ public class BattleTests : System.IDisposable
         Assert.False(squad, "the squad entered its target");
     }
 
-    // The trustor plays the rival when it leaves the fight, or when the fight info lists it before the player
-    // (as the stand-in server does in a PVE match).
+    // The trustor plays the rival whether the fight info lists it before the player (as the stand-in server
+    // does in a PVE match) or after; it stops when the rival comes back and takes over again when it leaves.
     [Theory]
     [InlineData(false)]
     [InlineData(true)]
-    public void TrustorPlaysForAnAbsentRival(bool listedFirst)
+    public void TrustorPlaysForARivalListedBeforeOrAfterThePlayerAndWhenItLeaves(bool listedFirst)
     {
         m_fight_info_toc info = FightInfo();
         if (listedFirst)
@@ -339,10 +363,6 @@ public class BattleTests : System.IDisposable
         }
         Begin(info);
         UnityEngine.Random.seed = 7;
-        if (!listedFirst)
-        {
-            Server(new m_fight_instate_toc { role_id = 2, is_in = false });
-        }
         for (int f = 0; f < 3600 && Squads(B(2)).Count + Squads(B(5)).Count == 0; f++)
         {
             EngineLoop.Step();
@@ -350,17 +370,51 @@ public class BattleTests : System.IDisposable
         Assert.NotEmpty(Squads(B(2)).Concat(Squads(B(5))));
         Assert.Empty(Squads(B(1)));
         Server(new m_fight_instate_toc { role_id = 2, is_in = true });
+        Assert.False(Trusted(ARMY_COLOR.YELLOW));
+        Server(new m_fight_instate_toc { role_id = 2, is_in = false });
+        Assert.True(Trusted(ARMY_COLOR.YELLOW));
+        Server(new m_fight_instate_toc { role_id = 2, is_in = true });
+    }
+
+    // The map's buildings are kept in id order.
+    [Fact]
+    public void MapBuildingsSortByTheirIds()
+    {
+        var list = new List<BuildCfgData>();
+        foreach (int id in new[] { 3, 1, 2, 1 })
+        {
+            list.Add(new BuildCfgData(Vector2.zero) { id = id });
+        }
+        list.Sort();
+        Assert.Equal(new[] { 1, 1, 2, 3 }, list.Select(b => b.id));
+    }
+
+    // A battle view that the level load destroys gets no events of a later battle.
+    [Fact]
+    public void ABattleViewTheLevelLoadDestroysGetsNoLaterBattleEvents()
+    {
+        Begin();
+        GameObject view = FightView();
+        UILabel myName = view.transform.Find("l_myName").GetComponent<UILabel>();
+        Server(FightInfo());
+        EngineLoop.Run(5);
+        Assert.False(view);
+        Assert.Equal("ai", myName.text);
+
+        GameDispatcher.Dispatch("CLOSE_RESULT");
+        m_fight_info_toc next = FightInfo();
+        next.roles[1].role_name = "rival";
+        Server(next);
+        EngineLoop.Run(5);
+        Assert.Equal("ai", myName.text);
     }
 
     [Fact]
     public void ResultScreenOpensOnTheFightResult()
     {
         Begin();
-        ResourceManager.Instance.DownLoadBundle(URLConst.UI_FIGHT, null, 100);
-        EngineLoop.Run(2);
-        GameObject view = (GameObject)Object.Instantiate(ResourceManager.Instance.GetResource(URLConst.UI_FIGHT).MainAsset);
+        GameObject view = FightView();
         Object.DontDestroyOnLoad(view);
-        view.AddComponent<UIFight>();
         Server(FightInfo());
         EngineLoop.Run(5);
         Sync(1, 1, 0, 1, 32);

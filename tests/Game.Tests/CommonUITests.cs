@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -340,25 +341,55 @@ public class CommonUITests : System.IDisposable
         Assert.Equal(5, ns.Index);
     }
 
-    [Fact]
-    public void RichTextPutsEachFaceCodeOverItsSpacerLine()
+    /// <summary>A rich text label of the given width, 20 px font and text, after its first frame.</summary>
+    static RichTextField RichText(int width, string text)
     {
         Fresh();
         Object.Instantiate(Resources.Load("UICamera"));
         GameObject go = new GameObject("rt");
         UILabel label = go.AddComponent<UILabel>();
-        label.width = 400;
+        label.width = width;
         label.fontSize = 20;
-        label.text = "hello@001\nab[a event=\"item:42\"]sword[/a]@002";
+        label.text = text;
         go.AddComponent<BoxCollider>();
         new GameObject("face").AddComponent<UILabel>().transform.parent = go.transform;
         RichTextField rt = go.AddComponent<RichTextField>();
         EngineLoop.Step();
+        return rt;
+    }
+
+    [Fact]
+    public void RichTextPutsEachFaceCodeOverItsSpacerLine()
+    {
+        RichTextField rt = RichText(400, "hello@001\nab[a event=\"item:42\"]sword[/a]@002");
 
         Assert.Equal("hello 　\nabsword 　", rt.text);
         Assert.Equal("item:42", rt.clickRectList[0].message);
         Assert.Equal((0, 1), (rt.faceList[0].line, rt.faceList[1].line));
         // The overlay's spaces (8 px) put each face where its spacer starts: x 50 on line 0, x 70 on line 1.
         Assert.Equal("       @001\n         @002", rt.MyFace.text);
+    }
+
+    [Fact]
+    public void ALinkThatWrapsGetsATailRectFromTheStartOfTheNextLine()
+    {
+        RichTextField rt = RichText(60, "abcd[a event=\"item:42\"]sword[/a]");
+
+        // Wrapped as "abcdsw\nord" (10 px a glyph): "sw" ends line 0, "ord" starts line 1; each rect is
+        // widened by the font size to the left.
+        Assert.Equal(new[] { (4, 2), (7, 3) }, rt.clickRectList.Select(c => (c.startIndex, c.length)));
+        Assert.Equal(new Rect(20, 0, 40, 20), Assert.Single(rt.clickRectList[0].rects));
+        Assert.Equal(new Rect(-20, 20, 50, 20), Assert.Single(rt.clickRectList[1].rects));
+    }
+
+    [Fact]
+    public void TheLoadingScreenShowsItsTitleBeforeThePercentage()
+    {
+        Fresh();
+        Object.Instantiate(Resources.Load("UICamera"));
+        DefaultUI.ShowLoading("更新资源 ", "请稍候", 0.5f);
+        Transform progress = GameObject.Find("UILoading(Clone)").transform.Find("p_progress");
+        Assert.Equal("更新资源 50.00%", progress.Find("l_loadingHint").GetComponent<UILabel>().text);
+        Assert.Equal("请稍候", progress.Find("l_loadingrandomHint").GetComponent<UILabel>().text);
     }
 }

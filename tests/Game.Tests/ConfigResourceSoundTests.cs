@@ -160,6 +160,33 @@ public class ConfigResourceSoundTests
         Assert.Equal("match_timer", fight.clip.name);
     }
 
+    // Background music started under the fight music stays silent, comes back when the fight music stops, and
+    // then follows the music volume.
+    [Fact]
+    public void MusicUnderTheFightMusicComesBackWhenItStopsAndFollowsTheVolume()
+    {
+        EngineLoop.Reset();
+        Fresh();
+        SoundManager sm = LoadTablesAndSound();
+        GameSettings.music_enable = true;
+        GameSettings.music_volume = 1f;
+        sm.PlaySubMusic(Global.Instance.GetSoundPath("Match_Timer"));
+        EngineLoop.Run(40);
+        sm.PlayMusic(Global.Instance.GetSoundPath("Background_Music"));
+        EngineLoop.Run(60);
+        AudioSource back = sm.transform.Find("BackMusic").GetComponent<AudioSource>();
+        Assert.True(back.isPlaying);
+        Assert.Equal(0f, back.volume);
+
+        sm.StopSubMusic();
+        EngineLoop.Run(60);
+        Assert.False(sm.transform.Find("FightMusic").GetComponent<AudioSource>().isPlaying);
+        Assert.True(back.isPlaying);
+        Assert.Equal(0.3f, back.volume, 3);
+        sm.MusicVolume = 0.5f;
+        Assert.Equal(0.5f, back.volume, 3);
+    }
+
     [Fact]
     public void SettingsComeFromPlayerPrefsAndMusicSwitchHoldsMusicBack()
     {

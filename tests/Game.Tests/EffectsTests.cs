@@ -72,6 +72,33 @@ public class EffectsTests
         }
     }
 
+    // A frame that the packer stored rotated is placed its width (1 px, 0.01 units) further left.
+    [Fact]
+    public void MovieClipPlacesARotatedFrameItsWidthToTheLeft()
+    {
+        Begin();
+        string effects = Path.Combine(Application.streamingAssetsPath, "Assetbundles", "Effects");
+        string pic = Path.Combine(effects, "turned.assetbundle"), json = Path.Combine(effects, "turned_json.assetbundle");
+        try
+        {
+            Directory.CreateDirectory(pic);
+            Directory.CreateDirectory(json);
+            File.Copy(Path.Combine(effects, "upgrade_progress.assetbundle", "upgrade_progress.png"), Path.Combine(pic, "turned.png"));
+            string frames = File.ReadAllText(Path.Combine(effects, "upgrade_progress_json.assetbundle", "upgrade_progress_json.txt"));
+            File.WriteAllText(Path.Combine(json, "turned_json.txt"), frames.Replace("\"rotated\":false", "\"rotated\":true"));
+            MovieClip clip = new MovieClip("Effects/turned");
+            clip.Play(true);
+            Run(clip, 5);
+            Assert.Equal(-0.01f, clip.getContainer().transform.GetChild(0).localPosition.x, 4);
+        }
+        finally
+        {
+            EngineLoop.FrameTime = 1f / 30f;
+            Directory.Delete(pic, true);
+            Directory.Delete(json, true);
+        }
+    }
+
     [Fact]
     public void MovieClipAdvancesAtMostOneFramePerIntervalAndDropsTheRest()
     {

@@ -330,7 +330,7 @@ namespace Engine
 
         public void StopSubMusic()
         {
-            musicAudio.FadeInVolume(CaculateMusicVolume());
+            musicAudio.FadeInVolume(MusicVolume);
             subMusicAudio.StopMusic();
         }
 
@@ -569,7 +569,8 @@ namespace Engine
             set
             {
                 _musicVolume = value;
-                this.musicAudio.musicVolume = CaculateMusicVolume();
+                // The main music stays held down only while the sub music plays over it.
+                this.musicAudio.musicVolume = subMusicAudio.GetComponent<AudioSource>().isPlaying ? CaculateMusicVolume() : _musicVolume;
                 this.subMusicAudio.musicVolume = CaculateMusicVolume(false);
             }
         }

@@ -272,6 +272,11 @@ namespace Game
                 fd.localx = sfx - sw / 2;
                 fd.localy = sh / 2 - sfy - sfh;
 
+                if (rotated)
+                {
+                    fd.localx -= fw;
+                }
+
                 // Divided by 100 to match Sprite.Create's default of 100 pixels per unit, so -70
                 // becomes -0.7.
                 fd.localx /= 100.0f;
@@ -279,11 +284,6 @@ namespace Game
 
                 fd.texRect = new Rect(fd.x, fd.y, fd.width, fd.height);
                 fd.localPos = new Vector3(fd.localx, fd.localy, 0);
-
-                if (rotated)
-                {
-                    fd.localx -= fw;
-                }
                 FrameDataList.Add(fd);
 
                 // The pivot is at the bottom-left corner, which the localPos offsets assume.

@@ -192,8 +192,8 @@ namespace game.modules.battle
             // per-colour totals.
             BattleManager.Instance.latestFightInfo = tmp;
 
-            // Roles are checked in list order and the loop stops at the local role, so only roles
-            // listed before it are passed to TuoGuanSomeOne.
+            // Roles are checked in list order; the local role only sets the local colour, and every
+            // other role, before or after it, is passed to TuoGuanSomeOne.
             foreach (p_fight_role role in tmp.roles)
             {
                 Debug.Log("trust info:" + role.id + "  is_in:" + role.is_in);
@@ -202,7 +202,7 @@ namespace game.modules.battle
                 if (role.id == Singleton<Global>.Instance.role.id)
                 {
                     BattleManager.Instance.myArmyColor = (ARMY_COLOR)role.camp;
-                    break;
+                    continue;
                 }
 
                 // Passing false treats this role as not present, which lets TuoGuanSomeOne decide

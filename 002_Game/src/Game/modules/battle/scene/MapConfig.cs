@@ -201,7 +201,7 @@ namespace game.modules.battle.scene
             is_add_camp_flag = false;
         }
         /// <summary>
-        /// Returns 0 when this id is greater and 1 otherwise, never a negative value.
+        /// Orders by id: 1 when this id is greater, 0 when equal, -1 when smaller.
         /// </summary>
         public int CompareTo(object obj)
         {
@@ -211,11 +211,11 @@ namespace game.modules.battle.scene
                 BuildCfgData buildObj = obj as BuildCfgData;
                 if (this.id > buildObj.id)
                 {
-                    startAffectId = 0;
+                    startAffectId = 1;
                 }
                 else
                 {
-                    startAffectId = 1;
+                    startAffectId = this.id == buildObj.id ? 0 : -1;
                 }
                 return startAffectId;
             }

@@ -44,8 +44,8 @@ namespace game.modules.battle.scene
         public int getPlayerTotalSoldierNum(ARMY_COLOR color)
         {
             // Needs Scene.Instance with its building list built. For each owned building it adds
-            // troops at home, troops sent out by that building, and the orphan-army count for the
-            // color.
+            // troops at home and troops sent out by that building, then the orphan-army count for
+            // the color once.
             int num = 0;
             List<BaseBuilding> blist= Scene.Instance.getAllBuildings();
             for (int i = 0; i < blist.Count; i++)
@@ -55,9 +55,9 @@ namespace game.modules.battle.scene
                 {
                     num += (int)build.m_BaseData.m_troops_in_home;    //包括了城内的数量
                     num += build.m_ArmyAdmin.getTotalSoldierNum();    //建筑发出的
-                    num += OrphanArmyMgr.Instance.GetSoldierNumByColor(color);    //野军的
                 }
             }
+            num += OrphanArmyMgr.Instance.GetSoldierNumByColor(color);    //野军的
             return num;
         }
 
